@@ -6,7 +6,6 @@ using System;
 using System.IO.Compression;
 using System.Windows.Forms;
 using LibVLCSharp.Shared;
-using LibVLCSharp.WinForms;
 using Newtonsoft.Json;
 using OpenQA.Selenium;
 using StackExchange.Redis;

@@ -381,7 +381,7 @@ namespace Render
             byte[] footerPart = Encoding.UTF8.GetBytes($"\r\n--{boundary}--\r\n");
 
             // 3. Đọc file gốc
-            var fileBytes = await File.ReadAllBytesAsync(filePath);
+            var fileBytes = await Task.Run(() => File.ReadAllBytes(filePath));
             byte[] payload;
             // The file is read whole and then copied again into the payload, so memory use grows
             // to several times the file size until the buffers are released.

@@ -59,9 +59,9 @@ namespace Render
                 {
                     if (processSubcribes != null && !processSubcribes.HasExited)
                     {
-                        // Kill(true) also ends child processes. WaitForExit blocks until the tree
-                        // is gone, and only then are the field cleared and the caption reset.
-                        processSubcribes.Kill(true); // Kill toàn bộ process tree
+                        // Kill() ends the process itself (net48 has no tree kill). WaitForExit blocks
+                        // until it is gone, and only then are the field cleared and the caption reset.
+                        processSubcribes.Kill();
                         processSubcribes.WaitForExit();
                         processSubcribes = null;
                         btnSubcribe.Text = "Subcribe";
@@ -150,7 +150,7 @@ namespace Render
                     {
                         if (!proc.HasExited)
                         {
-                            proc.Kill(true); // Kill cả process tree
+                            proc.Kill();
                             proc.WaitForExit();
                         }
                     }

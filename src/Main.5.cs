@@ -196,8 +196,7 @@ namespace Render
                     {
                         if (!proc.HasExited)
                         {
-                            // Kill(true) ends the whole process tree, not only the top process.
-                            proc.Kill(true);
+                            proc.Kill();
                             // Waiting for exit runs on the thread pool, so the UI thread is free
                             // while each killed process finishes.
                             processTerminationTasks.Add(Task.Run(() =>
@@ -565,7 +564,7 @@ namespace Render
                     {
                         if (!proc.HasExited)
                         {
-                            proc.Kill(true);
+                            proc.Kill();
                             processTerminationTasks.Add(Task.Run(() =>
                             {
                                 if (!proc.HasExited)

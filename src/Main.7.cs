@@ -77,10 +77,11 @@ public partial class Main : System.Windows.Forms.Form
                             string newPath = Path.Combine(destinationFolder, fileName);
                             try
                             {
-                                // Overwrite is true, so a file of the same name in the code folder
-                                // is replaced by the backup copy; a per-file failure is logged and
+                                // A file of the same name in the code folder is deleted first, so
+                                // it is replaced by the backup copy; a per-file failure is logged and
                                 // the loop continues with the next file.
-                                File.Move(filePath, newPath, true);
+                                File.Delete(newPath);
+                                File.Move(filePath, newPath);
                                 LogsManager($"  Moved: {filePath} -> {newPath}");
                             }
                             catch (Exception ex)
@@ -105,7 +106,8 @@ public partial class Main : System.Windows.Forms.Form
                                 string newPath = Path.Combine(codeFolder, fileName);
                                 try
                                 {
-                                    File.Move(filePath, newPath, true);
+                                    File.Delete(newPath);
+                                    File.Move(filePath, newPath);
                                     LogsManager($"  Restored: {filePath} -> {newPath}");
                                 }
                                 catch (Exception ex)

@@ -7,7 +7,6 @@ using Google.Apis.Util;
 using Microsoft.Win32;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
-using Render.utils;
 using StackExchange.Redis;
 using System.Data.SQLite;
 using System.Net.Sockets;

@@ -37,7 +37,7 @@ namespace Render
                         string idvid = "";
                         if (idvidd.Contains("|"))
                         {
-                            var parts = idvidd.Split("|");
+                            var parts = idvidd.Split('|');
                             idvid = parts[0];
 
                         }
@@ -57,10 +57,10 @@ namespace Render
                             UpdateStatus($"Running ({count}/{total_item})");
                             string fileDownload = renderVideo.Download($"https://youtube.com/watch?v={idvid}", idvidInput);
                             Thread.Sleep(2000);
-                            var fileName = Libs.HelperCommon.GetFileFolderDownload(idvidInput);
+                            var fileName = GetFileFolderDownload(idvidInput);
                             if (fileName == "")
                             {
-                                Libs.HelperCommon.ForceDeleteDirectory(idvidInput);
+                                ForceDeleteDirectory(idvidInput);
                             }
                             else
                             {
@@ -69,7 +69,7 @@ namespace Render
                                     if (System.IO.File.Exists(idvidInput + "\\" + fileName))
                                     {
                                         System.IO.File.Move(idvidInput + "\\" + fileName, txtInputRender.Text + "\\" + fileName);
-                                        Libs.HelperCommon.ForceDeleteDirectory(idvidInput);
+                                        ForceDeleteDirectory(idvidInput);
 
                                     }
 
@@ -99,7 +99,7 @@ namespace Render
                             }
 
 
-                            Libs.HelperCommon.ForceDeleteDirectory(txtInputRender.Text + "\\rended");
+                            ForceDeleteDirectory(txtInputRender.Text + "\\rended");
                             break;
 
 
@@ -114,7 +114,7 @@ namespace Render
                             var idvidyt = "";
                             if (idvidd.Contains("|"))
                             {
-                                var parts = idvidd.Split("|");
+                                var parts = idvidd.Split('|');
                                 idvidyt = parts[0];
 
                             }
@@ -127,10 +127,10 @@ namespace Render
                             Thread.Sleep(2000);
 
                             if (isCancelled) { break; }
-                            var fileName = Libs.HelperCommon.GetFileFolderDownload(idvidInput);
+                            var fileName = GetFileFolderDownload(idvidInput);
                             if (fileName == "")
                             {
-                                Libs.HelperCommon.ForceDeleteDirectory(idvidInput);
+                                ForceDeleteDirectory(idvidInput);
                             }
                             else
                             {
@@ -139,7 +139,7 @@ namespace Render
                                     if (System.IO.File.Exists(idvidInput + "\\" + fileName))
                                     {
                                         System.IO.File.Move(idvidInput + "\\" + fileName, txtInputRender.Text + "\\" + fileName);
-                                        Libs.HelperCommon.ForceDeleteDirectory(idvidInput);
+                                        ForceDeleteDirectory(idvidInput);
 
                                     }
 
@@ -183,8 +183,8 @@ namespace Render
                             Thread.Sleep(1);
 
 
-                            Libs.HelperCommon.ForceDeleteDirectory(txtInputRender.Text + "\\rended");
-                            Libs.HelperCommon.ForceDeleteDirectory(txtInputRender.Text + "\\split");
+                            ForceDeleteDirectory(txtInputRender.Text + "\\rended");
+                            ForceDeleteDirectory(txtInputRender.Text + "\\split");
 
 
 
@@ -207,7 +207,7 @@ namespace Render
                         {
                             if (!proc.HasExited)
                             {
-                                proc.Kill(entireProcessTree: true);
+                                proc.Kill();
                                 proc.WaitForExit();
                             }
                         }

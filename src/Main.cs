@@ -29,7 +29,6 @@ using OpenQA.Selenium.Interactions;
 using SeleniumExtras.WaitHelpers;
 using AutoUpdaterDotNET;
 using LibVLCSharp.Shared;
-using LibVLCSharp.WinForms;
 
 using Render.Libs;
 

@@ -18,9 +18,7 @@ using StackExchange.Redis;
 using OpenQA.Selenium.Support.UI;
 using OpenQA.Selenium.Interactions;
 using Render.Libs;
-using Render.Libs.Tool;
 using System.Buffers.Binary;
-using static Render.Libs.Helper;
 using static Render.Libs.WebScraper;
 using System;
 using System.Collections.Generic;
@@ -529,7 +527,7 @@ namespace Render
 
                 // This runs on a pool thread, so the API key is read through Invoke on the
                 // control's UI thread.
-                string apiKey = txtTokenYoutubeV3.Invoke(() => txtTokenYoutubeV3.Text);
+                string apiKey = (string)txtTokenYoutubeV3.Invoke(new Func<string>(() => txtTokenYoutubeV3.Text));
 
                 var youtubeService = new YouTubeService(new BaseClientService.Initializer()
                 {

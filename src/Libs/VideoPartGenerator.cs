@@ -48,7 +48,7 @@ namespace Render.Libs
                 }
                 else
                 {
-                    string[] numbers = inputString.Split("-");
+                    string[] numbers = inputString.Split('-');
                     int lower = int.Parse(numbers[0]);
                     int upper = int.Parse(numbers[1]);
                     return random.Next(lower, upper);

@@ -1,0 +1,10 @@
+namespace Render
+{
+    public class frmAddProfile : Form
+    {
+        public frmAddProfile()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Render
+{
+    public class frmBackupConfig : Form
+    {
+        public frmBackupConfig()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

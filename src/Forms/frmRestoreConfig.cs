@@ -1,0 +1,10 @@
+namespace Render
+{
+    public class frmRestoreConfig : Form
+    {
+        public frmRestoreConfig()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Render
+{
+    public class frmUpdateProfile : Form
+    {
+        public frmUpdateProfile(List<string> ids)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}
