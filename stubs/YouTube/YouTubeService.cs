@@ -144,7 +144,7 @@ namespace Google.Apis.YouTube.v3.Data
     public class ChannelContentDetails { public ChannelContentDetails.RelatedPlaylistsData RelatedPlaylists { get; set; } public class RelatedPlaylistsData { public string Uploads { get; set; } } }
     public class PlaylistItem { public PlaylistItemSnippet Snippet { get; set; } }
     public class PlaylistItemSnippet { public ResourceId ResourceId { get; set; } }
-    public class ResourceId { public string VideoId { get; set; } public string ChannelId { get; set; } }
+    public class ResourceId { public string VideoId { get; set; } }
     public class SearchResult { public ResourceId Id { get; set; } public SearchResultSnippet Snippet { get; set; } }
     public class SearchResultSnippet { public string Title { get; set; } public string ChannelId { get; set; } public string ChannelTitle { get; set; } }
 }
