@@ -11,8 +11,10 @@ VERSION = "2025.01.15"
 parser = argparse.ArgumentParser(prog="yt-dlp")
 parser.add_argument("-U", "--update-to", dest="update", nargs="?", const="stable")
 parser.add_argument("-o", "--output", default="%(title)s [%(id)s].%(ext)s")
+for option in ("-f", "--format", "--merge-output-format", "--cookies"):
+    parser.add_argument(option)  # taken and ignored: the local file is the only format
 parser.add_argument("urls", nargs="*")
-args, _ = parser.parse_known_args()
+args, _ = parser.parse_known_intermixed_args()
 
 if args.update:
     print(f"Current version: stable@{VERSION} from yt-dlp/yt-dlp")
