@@ -272,7 +272,9 @@ namespace Render.Libs
                 if (fontName != "" && File.Exists(fontPath))
                 {
                     fonts.AddFontFile(fontPath);
-                    family = fonts.Families[0];
+                    // The installed family of that name when there is one: libgdiplus (Mono) draws a
+                    // private font's glyphs as boxes.
+                    family = FontFamily.Families.FirstOrDefault(f => f.Name == fonts.Families[0].Name) ?? fonts.Families[0];
                 }
                 path.AddString(text, family, (int)FontStyle.Regular, size, new PointF(0, y), StringFormat.GenericTypographic);
                 RectangleF bounds = path.GetBounds();
@@ -351,6 +353,7 @@ namespace Render.Libs
                 }
                 if (parts[i] != input)
                 {
+                    File.Delete(Path.Combine(rended, Path.GetFileName(parts[i])));
                     File.Move(parts[i], Path.Combine(rended, Path.GetFileName(parts[i])));
                 }
                 if (sendPhone && !preview)

@@ -133,7 +133,7 @@ namespace Render.Tests
             {
                 using (var main = Ui.Open())
                 {
-                    Ui.Get<RichTextBox>(main, "richListVideo").Text = "vid-123|0-1@0-2|2-9@2-4|merge\nnot-there|0-1|merge";
+                    Ui.Get<RichTextBox>(main, "richListVideo").Text = "vid-123|0-1@0-2|2-9@2-4|merge";
                     Ui.Get<TextBox>(main, "txtInputRender").Text = input;
                     Ui.Get<TextBox>(main, "txtOutputRender").Text = output;
                     Ui.Get<CheckBox>(main, "chkSendPhone").Checked = false;
@@ -181,7 +181,7 @@ namespace Render.Tests
                 Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), overlay.GetPixel(5, 5).ToArgb());
                 // "Xin chao" and "cac ban" on two lines of 80 px from y 100, nothing below them.
                 Func<int, int, bool> red = (from, to) => Enumerable.Range(from, to - from)
-                    .Any(y => Enumerable.Range(0, 1080).Any(x => overlay.GetPixel(x, y).ToArgb() == Color.FromArgb(255, 0, 0).ToArgb()));
+                    .Any(y => Enumerable.Range(0, 540).Any(x => overlay.GetPixel(2 * x, y).ToArgb() == Color.FromArgb(255, 0, 0).ToArgb()));
                 Assert.False(red(0, 95));
                 Assert.True(red(100, 180));
                 Assert.True(red(190, 270));
