@@ -35,8 +35,8 @@ namespace Render.Tests
         private static double Seconds(string file) =>
             double.Parse(Run("ffprobe", $"-v error -show_entries format=duration -of csv=p=0 \"{file}\""), CultureInfo.InvariantCulture);
 
-        private static string FrameSize(string file) =>
-            Run("ffprobe", $"-v error -select_streams v:0 -show_entries stream=width,height -of csv=p=0:s=x \"{file}\"");
+        private static string VideoStream(string file, string entries) =>
+            Run("ffprobe", $"-v error -select_streams v:0 -show_entries stream={entries} -of csv=p=0:s=x \"{file}\"");
 
         private static RenderFfmpeg NewRender() => new RenderFfmpeg(new RichTextBox(), new List<Process>(), () => false);
 
@@ -101,6 +101,7 @@ namespace Render.Tests
                     Ui.Get<TextBox>(main, "txtCropVideo").Text = "160:240:0:0";
                     Ui.Get<TextBox>(main, "txtScaleVideo").Text = "540:-2";
                     Ui.Get<NumericUpDown>(main, "numSpeed").Value = 2;
+                    Ui.Get<NumericUpDown>(main, "numFps").Value = 0;
                     Ui.Get<TextBox>(main, "txtTitle").Text = "Tiêu đề thử";
                     Ui.Get<CheckBox>(main, "chkSendPhone").Checked = true;
                     Ui.Get<TextBox>(main, "txtIpPhone").Text = "127.0.0.1:" + port;
@@ -109,7 +110,7 @@ namespace Render.Tests
                 foreach (string part in new[] { "clip_1.mp4", "clip_2.mp4" })
                 {
                     Assert.InRange(Seconds(Path.Combine(output, part)), 0.9, 1.1);
-                    Assert.Equal("1080x1920", FrameSize(Path.Combine(output, part)));
+                    Assert.Equal("1080x1920x25/1", VideoStream(Path.Combine(output, part), "width,height,r_frame_rate"));
                     Assert.Equal(new FileInfo(Path.Combine(output, part)).Length, new FileInfo(Path.Combine(phoneFolder, part)).Length);
                 }
                 Assert.True(File.Exists(Path.Combine(input, "clip.mp4")));
@@ -169,12 +170,13 @@ namespace Render.Tests
                 Ui.Get<Panel>(main, "panelFontColor").BackColor = Color.FromArgb(255, 0, 0);
                 Ui.Get<CheckBox>(main, "chkHidePart").Checked = true;
                 Ui.Get<NumericUpDown>(main, "numSpeed").Value = 0.5m;
-                Ui.Get<NumericUpDown>(main, "numFps").Value = 0;
+                Ui.Get<NumericUpDown>(main, "numFps").Value = 5;
                 Ui.Click(main, "btnPreview_Click");
                 Ui.WaitUntil(() => Ui.Get<RichTextBox>(main, "richLogs").Text.Contains("Stopped"));
             }
             // 4 s at half speed is 8 s, of which the preview keeps 5.
             Assert.InRange(Seconds(Path.Combine(output, "preview.mp4")), 4.9, 5.1);
+            Assert.Equal("5/1", VideoStream(Path.Combine(output, "preview.mp4"), "r_frame_rate"));
             using (var overlay = new Bitmap(Path.Combine(input, "rended", "one.png")))
             {
                 Assert.Equal(new Size(1080, 1920), overlay.Size);
