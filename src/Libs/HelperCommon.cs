@@ -93,9 +93,18 @@ namespace Render.Libs
             }
         }
 
-        public static void RenameFile(string path, string newName)
+        // Renames the file in its folder; false when that fails, such as when the name is taken.
+        public static bool RenameFile(string path, string newName)
         {
-            File.Move(path, Path.Combine(Path.GetDirectoryName(path), newName));
+            try
+            {
+                File.Move(path, Path.Combine(Path.GetDirectoryName(path), newName));
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
         }
     }
 }
