@@ -340,7 +340,7 @@ namespace Render
                 string fontPath = path_app + "\\fonts\\" + cbbAdvanceTitleFont.Text;
                 UpdateStatusAdvance("Đang xem trước");
                 // The boolean argument is true here and false in both full-render paths.
-                renderVideo.RenderVideoAdvance(randomFile, txtAdvanceInput.Text + "\\render",
+                renderVideo.RenderVideoAdvance(randomFile, txtAdvanceInput.Text + "\\preview",
                                        cbbAdvanceBackground.Text,
                                       chkAdvancePerspective.Checked,
                                       txtAdvanceCrop.Text,
@@ -450,8 +450,10 @@ namespace Render
                         {
                             cbbAdvanceConfig.SelectedItem = Path.GetFileName(configFile);
                             LoadAdvanceConfigRender(cbbAdvanceConfig.Text);
-                            CreateFolder();
+                            if (Directory.Exists(txtAdvanceInput.Text)) CreateFolder();
                         }));
+                        // A preset with no folder (as the shipped Default.xml) has nothing to render.
+                        if (!Directory.Exists(txtAdvanceInput.Text)) continue;
                         int total_item = 0;
                         int count = 0;
                         // The thread count and the input folder are read again for every preset,

@@ -411,6 +411,7 @@ ORDER BY
         }
         private void Main_Load(object sender, EventArgs e)
         {
+            tabControl1.SelectedTab = tabPage4;
             tabControl1.TabPages.Remove(tabPage1);
             tabControl1.TabPages.Remove(tabPage2);
             Libs.Scheduler.SchedulePerMinuteReset();

@@ -1,12 +1,12 @@
 namespace Render
 {
-    public class frmAdvanceCreateConfig : Form
+    /// <summary>
+    /// frmCreateConfig for the advance tab's presets in AdvanceConfig/.
+    /// </summary>
+    public class frmAdvanceCreateConfig : frmCreateConfig
     {
-        public string ConfigName { get; private set; }
-
-        public frmAdvanceCreateConfig(string current)
+        public frmAdvanceCreateConfig(string current) : base("AdvanceConfig", current)
         {
-            throw new NotImplementedException();
         }
     }
 }

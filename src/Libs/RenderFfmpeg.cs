@@ -104,15 +104,5 @@ namespace Render.Libs
         {
             throw new NotImplementedException();
         }
-
-        public void RenderVideoAdvance(string input, string outputFolder, string background, bool perspective, string crop,
-            string logo, bool zoom, string zoomTime, string zoomRatio, string zoomPosition, string topLeft, string topRight,
-            string bottomLeft, string bottomRight, string speed, string backgroundMode, bool preview, string fontPath,
-            int titleSize, Color titleColor, Color titleBorderColor, int titleOutline, string title, string zoomTimeIn,
-            int titleSpacing, int titlePosition, int titleCharsPerLine, int logoFontSize, string logoVisible, string logoMinMax,
-            int logoCopies, int logoOpacity, Color logoColor, string scale)
-        {
-            throw new NotImplementedException();
-        }
     }
 }
