@@ -222,9 +222,8 @@ namespace Render.Tests
                 Ui.WaitUntil(() => running.Count > 0);
                 Process ffmpeg = running[0];
                 Ui.Click(main, "btnAdvanceStart_Click");
-                Ui.WaitUntil(() => ffmpeg.HasExited, 10);
+                Ui.WaitUntil(() => ffmpeg.HasExited && running.Count == 0, 10);
                 Assert.Equal("Xuất", Ui.Get<Button>(main, "btnAdvanceStart").Text);
-                Assert.Empty(running);
             }
             Directory.Delete(folder, true);
         }
