@@ -7,7 +7,8 @@
  * name) is wrapped at "Số kí tự/dòng" characters and drawn centred line by line from "Vị trí Y",
  * "Độ giãn Y" pixels apart. "Chèn chữ" is drawn "Nhân bản" times at random x, rows "Khoảng cách"
  * min-max pixels apart, size and opacity in percent of the width and of full, shown "Ẩn hiện" a
- * seconds out of every a+b. The texts go to files in the input's "title" folder.
+ * seconds out of every a+b. The texts go to files in the input's "title" folder; without the font
+ * file ffmpeg's default font draws them. background and backgroundMode are the same box ("Nền").
  */
 using System.Globalization;
 
