@@ -336,6 +336,7 @@ namespace Render.Tests
             Assert.Contains(Enumerable.Range(0, 1080), x => Near(Pixel(hidden, x, 160), 255, 255, 255));
             Assert.DoesNotContain(Enumerable.Range(0, 1080), x => Near(Pixel(hidden, x, 240), 255, 255, 255));
             Assert.True(WhitePixels(shown) > WhitePixels(hidden) + 1000);
+            Directory.Delete(folder, true);
         }
     
 
