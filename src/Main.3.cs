@@ -220,7 +220,7 @@ namespace Render
                 // The port is stored under txtPort but goes into a numeric control. Non-numeric
                 // text aborts the rest silently, leaving numRotationVpn unset.
                 numPortSubcribe.Value = int.Parse(root.Element("txtPort")?.Value ?? "8000");
-                numRotationVpn.Value = int.Parse(root.Element("numCutForward")?.Value ?? "10");
+                numRotationVpn.Value = int.Parse(root.Element("numRotationVpn")?.Value ?? "10");
 
 
             }

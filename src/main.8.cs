@@ -843,91 +843,108 @@ namespace Render
         /// </summary>
         private async void btnStartNewVideo_Click(object sender, EventArgs e)
         {
-            string FolderRoot = Application.StartupPath;
-            string FileName = FolderRoot + @"\Subcribe\subcribes.exe";
-            string Arguments = "";
-
-
             if (!_isProcessRunning)
             {
-                try
-                {
-                    _externalProcess = new Process();
-                    _externalProcess.StartInfo.FileName = FileName;
-                    _externalProcess.StartInfo.Arguments = Arguments;
-
-                    _externalProcess.StartInfo.UseShellExecute = false;
-                    _externalProcess.StartInfo.CreateNoWindow = true;
-                    _externalProcess.StartInfo.RedirectStandardOutput = true;
-                    _externalProcess.StartInfo.RedirectStandardError = true;
-                    // Both streams are decoded as UTF-8 so non-ASCII text written by the receiver
-                    // shows correctly in the log.
-                    _externalProcess.StartInfo.StandardOutputEncoding = System.Text.Encoding.UTF8;
-                    _externalProcess.StartInfo.StandardErrorEncoding = System.Text.Encoding.UTF8;
-
-                    _externalProcess.OutputDataReceived += ExternalProcess_OutputDataReceived;
-                    _externalProcess.ErrorDataReceived += ExternalProcess_OutputDataReceived;
-                    // Without EnableRaisingEvents the Exited handler would never fire when the
-                    // receiver quits by itself.
-                    _externalProcess.EnableRaisingEvents = true;
-                    _externalProcess.Exited += ExternalProcess_Exited;
-
-                    _externalProcess.Start();
-
-                    // Async line reading can only begin after Start; it raises OutputDataReceived
-                    // on a pool thread, not the UI thread.
-                    _externalProcess.BeginOutputReadLine();
-                    _externalProcess.BeginErrorReadLine();
-
-                    _isProcessRunning = true;
-
-                    btnStartNewVideo.Text = "Dừng nhận video";
-                    btnStartNewVideo.ForeColor = Color.Red;
-                    LogMessage($"Đã khởi động thành công");
-                }
-                catch (Exception ex)
-                {
-                    LogMessage($"Lỗi khi khởi động tiến trình {FileName}: {ex.Message}");
-                    _isProcessRunning = false;
-                    _externalProcess?.Dispose();
-                }
+                _externalProcess = StartExternalProcess(@"\Subcribe\subcribes.exe", btnStartNewVideo, "Dừng nhận video");
+                _isProcessRunning = _externalProcess != null;
             }
             else
             {
-                btnStartNewVideo.Enabled = false;
-                // Stopping runs on a pool thread because Kill and the stream shutdown can block
-                // the UI.
-                await Task.Run(() => StopExternalProcess());
+                await StopExternalProcessAsync(_externalProcess, @"\Subcribe\subcribes.exe", btnStartNewVideo, "Bắt đầu nhận video");
                 _isProcessRunning = false;
-
-                btnStartNewVideo.Enabled = true;
-                btnStartNewVideo.Text = "Bắt đầu nhận video";
-                btnStartNewVideo.ForeColor = Color.Black;
-                LogMessage($"Đã dừng tiến trình thành công.");
-
-                try
-                {
-                    // taskkill /F by image name then ends every subcribes.exe still running,
-                    // including copies this form did not start; failures are ignored.
-                    ProcessStartInfo psiKillTaskMan = new ProcessStartInfo
-                    {
-                        FileName = "taskkill",
-                        Arguments = $"/F /IM \"subcribes.exe\"",
-                        CreateNoWindow = true,
-                        UseShellExecute = false
-                    };
-                    Process.Start(psiKillTaskMan);
-                }
-                catch { }
             }
+        }
+
+        /// <summary>
+        /// Starts a program of the application folder with its output in richLogSubcribe and
+        /// turns its button into a stop button; returns null when it could not be started.
+        /// </summary>
+        private Process StartExternalProcess(string program, Button button, string stopText)
+        {
+            string FolderRoot = Application.StartupPath;
+            string FileName = FolderRoot + program;
+            string Arguments = "";
+            Process process = null;
+            try
+            {
+                process = new Process();
+                process.StartInfo.FileName = FileName;
+                process.StartInfo.Arguments = Arguments;
+
+                process.StartInfo.UseShellExecute = false;
+                process.StartInfo.CreateNoWindow = true;
+                process.StartInfo.RedirectStandardOutput = true;
+                process.StartInfo.RedirectStandardError = true;
+                // Both streams are decoded as UTF-8 so non-ASCII text written by the receiver
+                // shows correctly in the log.
+                process.StartInfo.StandardOutputEncoding = System.Text.Encoding.UTF8;
+                process.StartInfo.StandardErrorEncoding = System.Text.Encoding.UTF8;
+
+                process.OutputDataReceived += ExternalProcess_OutputDataReceived;
+                process.ErrorDataReceived += ExternalProcess_OutputDataReceived;
+                // Without EnableRaisingEvents the Exited handler would never fire when the
+                // receiver quits by itself.
+                process.EnableRaisingEvents = true;
+                process.Exited += ExternalProcess_Exited;
+
+                process.Start();
+
+                // Async line reading can only begin after Start; it raises OutputDataReceived
+                // on a pool thread, not the UI thread.
+                process.BeginOutputReadLine();
+                process.BeginErrorReadLine();
+
+                button.Text = stopText;
+                button.ForeColor = Color.Red;
+                LogMessage($"Đã khởi động thành công");
+                return process;
+            }
+            catch (Exception ex)
+            {
+                LogMessage($"Lỗi khi khởi động tiến trình {FileName}: {ex.Message}");
+                process?.Dispose();
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Stops a process that StartExternalProcess started and turns its button back into a
+        /// start button.
+        /// </summary>
+        private async Task StopExternalProcessAsync(Process process, string program, Button button, string startText)
+        {
+            button.Enabled = false;
+            // Stopping runs on a pool thread because Kill and the stream shutdown can block
+            // the UI.
+            await Task.Run(() => StopExternalProcess(process));
+
+            button.Enabled = true;
+            button.Text = startText;
+            button.ForeColor = Color.Black;
+            LogMessage($"Đã dừng tiến trình thành công.");
+
+            try
+            {
+                // taskkill /F by image name then ends every copy of the program still running,
+                // including copies this form did not start; failures are ignored. Under Mono
+                // there is no taskkill, so Start throws and the Kill above is the stop.
+                ProcessStartInfo psiKillTaskMan = new ProcessStartInfo
+                {
+                    FileName = "taskkill",
+                    Arguments = $"/F /IM \"{program.Split('\\').Last()}\"",
+                    CreateNoWindow = true,
+                    UseShellExecute = false
+                };
+                Process.Start(psiKillTaskMan);
+            }
+            catch { }
         }
         /// <summary>
         /// Tries a graceful close and then a kill, always disposing the Process. Nothing happens
         /// when no process was started or it has already exited.
         /// </summary>
-        private void StopExternalProcess()
+        private void StopExternalProcess(Process process)
         {
-            var process = _externalProcess;
             if (process == null || process.HasExited)
             {
                 return;
@@ -956,9 +973,8 @@ namespace Render
             }
             finally
             {
-                // The Process is disposed even if stopping failed, so the same _externalProcess
-                // object must not be reused after this call; the start branch always creates a new
-                // one.
+                // The Process is disposed even if stopping failed, so the same Process object must
+                // not be reused after this call; the start branch always creates a new one.
                 process.Dispose();
             }
         }
