@@ -27,6 +27,8 @@ print(f"VPN: {get('txtFolderExpress') or '(không có)'}, quốc gia {countries}
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"  # keeps the connection that HttpClient reuses
+
     def reply(self, body, code=200):
         data = body.encode("utf-8")
         self.send_response(code)

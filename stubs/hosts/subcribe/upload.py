@@ -32,6 +32,8 @@ def upload_loop():
 
 
 class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.1"  # keeps the connection that HttpClient reuses
+
     def do_POST(self):
         ids = json.loads(self.rfile.read(int(self.headers.get("Content-Length", 0))) or "{}").get("profileIds", [])
         with lock:
@@ -41,6 +43,7 @@ class Handler(BaseHTTPRequestHandler):
                 workers[:] = [p for p in workers if p not in ids]
             else:
                 self.send_response(404)
+                self.send_header("Content-Length", "0")
                 self.end_headers()
                 return
             print(f"{self.path.rsplit('/', 1)[1]} {ids}; đang chạy: {workers}")
