@@ -173,10 +173,16 @@ namespace Render.Tests
 
                 // No ExpressVPN in the folder: a message, and the countries stay.
                 Ui.Get<TextBox>(main, "txtFolderExpress").Text = Path.Combine(Path.GetTempPath(), "no-expressvpn-here");
-                using (Ui.Answer(main, Ui.Reply(DialogResult.OK)))
+                string message = null;
+                using (Ui.Answer(main, form =>
+                {
+                    message = form.Text;
+                    Ui.Reply(DialogResult.OK)(form);
+                }))
                 {
                     Ui.Click(main, "btnSelectCountry_Click");
                 }
+                Assert.Equal("Lỗi", message);
                 Assert.Equal("UK - London,Japan - Tokyo", country.Text);
             }
         }
