@@ -72,5 +72,20 @@ namespace Render.Libs
             OnUiThread(dgv, () => dgv.Rows.Add(video.ChannelTiktok, video.IdVideo, video.TitleVideo, video.DurationVideo,
                 video.DownloadStatus, video.SplitStatus, video.RenderStatus, video.UploadStatus, video.DatePublish));
         }
+
+        // Sets one cell (a status column) of the video's row; a row no longer there is left alone.
+        public static void UpdateCell(DataGridView dgv, string idVideo, string column, string value)
+        {
+            OnUiThread(dgv, () =>
+            {
+                foreach (DataGridViewRow row in dgv.Rows)
+                {
+                    if (row.Cells["idVideo"].Value?.ToString() == idVideo)
+                    {
+                        row.Cells[column].Value = value;
+                    }
+                }
+            });
+        }
     }
 }

@@ -1,19 +1,66 @@
 // Replacement for the GPM Login client, which no registry serves. Start launches Debian's
-// chromium for the profile with remote debugging and answers the JSON that SeleniumAuto reads:
-// browser_location, selenium_remote_debug_address, selenium_driver_location.
+// chromium for the profile (its folder under the temp folder) with remote debugging and answers
+// the JSON that SeleniumAuto reads: browser_location, selenium_remote_debug_address,
+// selenium_driver_location. The browser resolves every site to the GPM address (txtPortGPM,
+// "host:port"), where the stand-in pages of stubs/hosts answer, and takes their certificate.
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
 
 namespace Render.Libs
 {
     public class GPMLoginAPI
     {
+        private const string Browser = "/usr/bin/chromium";
+        // Profiles already open, as GPM keeps them: a second Start gives the same browser.
+        private static readonly Dictionary<string, (Process Process, int Port)> open = new Dictionary<string, (Process, int)>();
+        private readonly Uri address;
+
         public GPMLoginAPI(string port)
         {
+            address = new Uri(port);
         }
 
         public JObject Start(string profileId, int windowPosition, string extraArguments)
         {
-            throw new NotImplementedException();
+            lock (open)
+            {
+                if (!open.TryGetValue(profileId, out var browser) || browser.Process.HasExited)
+                {
+                    var listener = new TcpListener(IPAddress.Loopback, 0);
+                    listener.Start();
+                    int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    listener.Stop();
+                    string folder = Path.Combine(Path.GetTempPath(), "gpm-profiles", profileId);
+                    string args = $"--user-data-dir=\"{folder}\" --remote-debugging-port={port} --no-first-run --no-default-browser-check " +
+                        $"--no-sandbox --disable-gpu --ignore-certificate-errors --window-position={windowPosition},0 " +
+                        $"--host-resolver-rules=\"MAP * {address.Host}:{address.Port}, EXCLUDE localhost, EXCLUDE 127.0.0.1\" " +
+                        (Environment.GetEnvironmentVariable("DISPLAY") == null ? "--headless=new " : "") + extraArguments + " about:blank";
+                    browser = (Process.Start(new ProcessStartInfo(Browser, args) { UseShellExecute = false }), port);
+                    open[profileId] = browser;
+                }
+                for (int i = 0; i < 100 && !browser.Process.HasExited; i++)
+                {
+                    try
+                    {
+                        using (new TcpClient("127.0.0.1", browser.Port))
+                        {
+                            return new JObject
+                            {
+                                ["browser_location"] = Browser,
+                                ["selenium_remote_debug_address"] = $"127.0.0.1:{browser.Port}",
+                                ["selenium_driver_location"] = "/usr/bin/chromedriver"
+                            };
+                        }
+                    }
+                    catch (SocketException)
+                    {
+                        Thread.Sleep(100);
+                    }
+                }
+                return null;
+            }
         }
     }
 }
