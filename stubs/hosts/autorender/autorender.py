@@ -1,0 +1,162 @@
+#!/usr/bin/env python3
+# Stand-ins for the hosts of the tab "Tải lên tự động", on loopback only:
+#  - the webhook (txtWebhook of subcribe/config.xml): GET /get_new_video hands out the queued
+#    videos one by one as VideoInfo JSON, then "null"; POST /queue adds one (a VideoInfo JSON);
+#  - the appcast beside it: GET /update.xml lists --update-file with --update-version, and
+#    GET /download/<name> serves that file;
+#  - the workers service (http://localhost:3001/api/workers/start|stop): records each JSON body
+#    it is sent; GET /api/workers lists them;
+#  - the pages that the GPM browser opens (txtPortGPM: every site resolves there, over HTTPS with
+#    a certificate made at start): https://gemini.google.com/app, a chat box whose answer splits
+#    the video of the question (its "Thời lượng: hh:mm:ss" and "Tiêu đề:") into as many equal
+#    parts as the first number of the rules says (3 when none), as the JSON list
+#    [{"start_time", "end_time", "text"}].
+# Usage: autorender.py --webhook 8765 --gpm 19995 [--workers 3001]
+#        [--update-file FILE --update-version 2.0.0.0]
+import argparse, json, os, re, ssl, subprocess, sys, tempfile, threading
+from http.server import ThreadingHTTPServer, BaseHTTPRequestHandler
+
+queue, workers = [], []
+args = None
+
+GEMINI_PAGE = """<!doctype html><html><head><meta charset="utf-8"><title>Gemini</title></head><body>
+<div class="new-input-ui" contenteditable="true" style="min-height:60px;border:1px solid #888"></div>
+<button class="submit">Gửi</button>
+<div id="status" data-test-lottie-animation-status="idle"></div>
+<code-block style="display:block;white-space:pre"></code-block>
+<button class="copy-button" style="display:none">Sao chép</button>
+<script>
+const q = s => document.querySelector(s);
+q('.submit').onclick = async () => {
+  const r = await fetch('/answer', {method: 'POST', body: q('.new-input-ui').innerText});
+  q('code-block').textContent = await r.text();
+  q('.copy-button').style.display = '';
+  q('#status').textContent = 'xong';
+  q('#status').setAttribute('data-test-lottie-animation-status', 'completed');
+};
+q('.copy-button').onclick = () => {
+  const t = document.createElement('textarea');
+  t.value = q('code-block').textContent;
+  document.body.appendChild(t);
+  t.select();
+  document.execCommand('copy');
+  t.remove();
+};
+</script></body></html>"""
+
+
+def hms(seconds):
+    seconds = int(seconds)
+    return f"{seconds // 3600:02}:{seconds // 60 % 60:02}:{seconds % 60:02}"
+
+
+def answer(prompt):
+    rules = prompt.split("Video:")[0]
+    number = re.search(r"\d+", rules)
+    parts = max(1, int(number.group())) if number else 3
+    h, m, s = map(int, re.search(r"Thời lượng:\s*(\d+):(\d+):(\d+)", prompt).groups())
+    title = (re.search(r"Tiêu đề:\s*(.*)", prompt) or re.search("()", "")).group(1).strip()
+    total = h * 3600 + m * 60 + s
+    step = total / parts
+    return json.dumps([{"start_time": hms(i * step), "end_time": hms(min(total, (i + 1) * step)),
+                        "text": f"{title} P{i + 1}"} for i in range(parts)], ensure_ascii=False, indent=2)
+
+
+class Handler(BaseHTTPRequestHandler):
+    def send(self, body, kind="application/json", code=200):
+        data = body if isinstance(body, bytes) else body.encode("utf-8")
+        self.send_response(code)
+        self.send_header("Content-Type", kind)
+        self.send_header("Content-Length", str(len(data)))
+        self.end_headers()
+        self.wfile.write(data)
+
+    def body(self):
+        return self.rfile.read(int(self.headers.get("Content-Length") or 0)).decode("utf-8")
+
+    def log_message(self, *a):
+        sys.stderr.write("%s %s\n" % (self.server.server_address[1], a[0] % a[1:]))
+
+
+class Webhook(Handler):
+    def do_GET(self):
+        if self.path == "/get_new_video":
+            self.send(json.dumps(queue.pop(0), ensure_ascii=False) if queue else "null")
+        elif self.path == "/update.xml" and args.update_file:
+            host = self.headers.get("Host")
+            self.send(f"<item><version>{args.update_version}</version>"
+                      f"<url>http://{host}/download/{os.path.basename(args.update_file)}</url>"
+                      f"<mandatory>false</mandatory></item>", "application/xml")
+        elif args.update_file and self.path == "/download/" + os.path.basename(args.update_file):
+            with open(args.update_file, "rb") as f:
+                self.send(f.read(), "application/octet-stream")
+        else:
+            self.send("not found", "text/plain", 404)
+
+    def do_POST(self):
+        if self.path == "/queue":
+            queue.append(json.loads(self.body()))
+            self.send(json.dumps({"queued": len(queue)}))
+        else:
+            self.send("not found", "text/plain", 404)
+
+
+class Workers(Handler):
+    def do_GET(self):
+        self.send(json.dumps(workers))
+
+    def do_POST(self):
+        workers.append({"path": self.path, "body": json.loads(self.body() or "null")})
+        self.send(json.dumps({"success": True, "path": self.path}))
+
+
+class Pages(Handler):
+    def do_GET(self):
+        if self.path.startswith("/app"):
+            self.send(GEMINI_PAGE, "text/html; charset=utf-8")
+        else:
+            self.send("not found", "text/plain", 404)
+
+    def do_POST(self):
+        if self.path == "/answer":
+            try:
+                self.send(answer(self.body()), "text/plain; charset=utf-8")
+            except AttributeError:
+                self.send("Tôi không thấy thời lượng của video.", "text/plain; charset=utf-8")
+        else:
+            self.send("not found", "text/plain", 404)
+
+
+def serve(handler, port, context=None):
+    server = ThreadingHTTPServer(("127.0.0.1", int(port)), handler)
+    if context:
+        server.socket = context.wrap_socket(server.socket, server_side=True)
+    threading.Thread(target=server.serve_forever, daemon=True).start()
+    print(f"{handler.__name__} on 127.0.0.1:{server.server_address[1]}", flush=True)
+
+
+def main():
+    global args
+    parser = argparse.ArgumentParser()
+    parser.add_argument("--webhook", help="port of the webhook and appcast")
+    parser.add_argument("--workers", default="3001", help="port of the workers service")
+    parser.add_argument("--gpm", help="port where the GPM browser's sites resolve")
+    parser.add_argument("--update-file")
+    parser.add_argument("--update-version", default="2.0.0.0")
+    args = parser.parse_args()
+    if args.webhook:
+        serve(Webhook, args.webhook)
+    serve(Workers, args.workers)
+    if args.gpm:
+        folder = tempfile.mkdtemp()
+        cert, key = os.path.join(folder, "cert.pem"), os.path.join(folder, "key.pem")
+        subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "2", "-subj", "/CN=stand-in",
+                        "-keyout", key, "-out", cert], check=True, capture_output=True)
+        context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+        context.load_cert_chain(cert, key)
+        serve(Pages, args.gpm, context)
+    threading.Event().wait()
+
+
+if __name__ == "__main__":
+    main()
