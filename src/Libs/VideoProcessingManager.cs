@@ -102,13 +102,14 @@ namespace Render.Libs
             ShowCounts();
             string work = Path.Combine(Application.StartupPath, "AutoRender", id);
             string column = "downloadStatus";
+            string rendering = null;
             try
             {
                 var render = new RenderFfmpeg(logs, running, () => cts.IsCancellationRequested);
                 UpdateCell(grid, id, column, "Đang tải");
                 string cookie = NextCookie();
                 Log(id, "Tải xuống" + (cookie == null ? "" : " với cookie " + Path.GetFileName(cookie)));
-                string file = render.Download($"https://www.youtube.com/watch?v={id}", work);
+                string file = render.Download($"https://www.youtube.com/watch?v={id}", work, cookie);
                 cts.Token.ThrowIfCancellationRequested();
                 if (string.IsNullOrEmpty(file) || !File.Exists(file))
                 {
@@ -153,14 +154,21 @@ namespace Render.Libs
                     string partFile = Path.Combine(work, $"{id}_{i + 1}.mp4");
                     Run("ffmpeg", string.Format(CultureInfo.InvariantCulture, "-y -ss {0} -i \"{1}\" -t {2} -c copy \"{3}\"", start, file, end - start, partFile), running);
                     cts.Token.ThrowIfCancellationRequested();
+                    rendering = Path.Combine(outputFolder, Path.GetFileName(partFile));
                     RenderPart(render, preset, partFile, parts[i].Text);
+                    cts.Token.ThrowIfCancellationRequested();
+                    rendering = null;
                 }
-                cts.Token.ThrowIfCancellationRequested();
                 UpdateCell(grid, id, column, "Hoàn thành");
                 Log(id, "Hoàn thành");
             }
             catch (Exception ex) when (cts.IsCancellationRequested)
             {
+                // The part cut short is no video: the upload workers must not find it.
+                if (rendering != null)
+                {
+                    File.Delete(rendering);
+                }
                 UpdateCell(grid, id, column, "Đã huỷ");
                 Log(id, "Đã huỷ");
             }

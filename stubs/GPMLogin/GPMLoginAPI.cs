@@ -15,15 +15,20 @@ namespace Render.Libs
         private const string Browser = "/usr/bin/chromium";
         // Profiles already open, as GPM keeps them: a second Start gives the same browser.
         private static readonly Dictionary<string, (Process Process, int Port)> open = new Dictionary<string, (Process, int)>();
-        private readonly Uri address;
+        private readonly string port;
 
         public GPMLoginAPI(string port)
         {
-            address = new Uri(port);
+            this.port = port;
         }
 
+        // null when GPM cannot be reached (no "host:port" address) or the browser does not start.
         public JObject Start(string profileId, int windowPosition, string extraArguments)
         {
+            if (!Uri.TryCreate(port, UriKind.Absolute, out Uri address) || address.Host == "")
+            {
+                return null;
+            }
             lock (open)
             {
                 if (!open.TryGetValue(profileId, out var browser) || browser.Process.HasExited)

@@ -2,7 +2,8 @@
 # Stand-ins for the hosts of the tab "Tải lên tự động", on loopback only:
 #  - the webhook (txtWebhook of subcribe/config.xml): GET /get_new_video hands out the queued
 #    videos one by one as VideoInfo JSON, then "null"; POST /queue adds one (a VideoInfo JSON);
-#  - the appcast beside it: GET /update.xml lists --update-file with --update-version, and
+#  - the appcast beside it: GET /update.xml gives the highest version among the files
+#    Render-<version>.zip of the folder --updates (404 when there is none), and
 #    GET /download/<name> serves that file;
 #  - the workers service (http://localhost:3001/api/workers/start|stop): records each JSON body
 #    it is sent; GET /api/workers lists them;
@@ -12,7 +13,7 @@
 #    parts as the first number of the rules says (3 when none), as the JSON list
 #    [{"start_time", "end_time", "text"}].
 # Usage: autorender.py --webhook 8765 --gpm 19995 [--workers 3001]
-#        [--update-file FILE --update-version 2.0.0.0]
+#        [--updates FOLDER]
 import argparse, json, os, re, ssl, subprocess, sys, tempfile, threading
 from http.server import ThreadingHTTPServer, BaseHTTPRequestHandler
 
@@ -78,17 +79,22 @@ class Handler(BaseHTTPRequestHandler):
         sys.stderr.write("%s %s\n" % (self.server.server_address[1], a[0] % a[1:]))
 
 
+def updates():
+    found = [re.fullmatch(r"Render-([\d.]+)\.zip", name) for name in os.listdir(args.updates)] if args.updates else []
+    return [(tuple(map(int, m.group(1).split("."))), m.group(0)) for m in found if m]
+
+
 class Webhook(Handler):
     def do_GET(self):
         if self.path == "/get_new_video":
             self.send(json.dumps(queue.pop(0), ensure_ascii=False) if queue else "null")
-        elif self.path == "/update.xml" and args.update_file:
-            host = self.headers.get("Host")
-            self.send(f"<item><version>{args.update_version}</version>"
-                      f"<url>http://{host}/download/{os.path.basename(args.update_file)}</url>"
+        elif self.path == "/update.xml" and updates():
+            version, name = max(updates())
+            self.send(f"<item><version>{'.'.join(map(str, version))}</version>"
+                      f"<url>http://{self.headers.get('Host')}/download/{name}</url>"
                       f"<mandatory>false</mandatory></item>", "application/xml")
-        elif args.update_file and self.path == "/download/" + os.path.basename(args.update_file):
-            with open(args.update_file, "rb") as f:
+        elif self.path.startswith("/download/") and self.path[10:] in [name for _, name in updates()]:
+            with open(os.path.join(args.updates, self.path[10:]), "rb") as f:
                 self.send(f.read(), "application/octet-stream")
         else:
             self.send("not found", "text/plain", 404)
@@ -141,8 +147,7 @@ def main():
     parser.add_argument("--webhook", help="port of the webhook and appcast")
     parser.add_argument("--workers", default="3001", help="port of the workers service")
     parser.add_argument("--gpm", help="port where the GPM browser's sites resolve")
-    parser.add_argument("--update-file")
-    parser.add_argument("--update-version", default="2.0.0.0")
+    parser.add_argument("--updates", help="folder of the updates Render-<version>.zip")
     args = parser.parse_args()
     if args.webhook:
         serve(Webhook, args.webhook)
