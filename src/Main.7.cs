@@ -869,7 +869,7 @@ public partial class Main : System.Windows.Forms.Form
     /// </summary>
     private void btnOpenWeb_Click(object sender, EventArgs e)
     {
-        string logFile = Application.StartupPath + "\\logs.txt";
+        string logFile = Path.Combine(Application.StartupPath, "logs.txt");
         if (!File.Exists(logFile))
         {
             return;

@@ -76,7 +76,7 @@ class Handler(BaseHTTPRequestHandler):
         return self.rfile.read(int(self.headers.get("Content-Length") or 0)).decode("utf-8")
 
     def log_message(self, *a):
-        sys.stderr.write("%s %s\n" % (self.server.server_address[1], a[0] % a[1:]))
+        pass
 
 
 def updates():
