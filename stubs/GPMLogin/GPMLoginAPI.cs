@@ -31,7 +31,8 @@ namespace Render.Libs
             }
             lock (open)
             {
-                if (!open.TryGetValue(profileId, out var browser) || browser.Process.HasExited)
+                // A session that has just closed the last tab leaves its browser exiting: wait for it.
+                if (!open.TryGetValue(profileId, out var browser) || browser.Process.WaitForExit(3000))
                 {
                     var listener = new TcpListener(IPAddress.Loopback, 0);
                     listener.Start();

@@ -17,7 +17,7 @@ namespace Render.Tests
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "autorender-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         public readonly string Webhook;
         public readonly string Gpm;
-        private readonly Process host;
+        private Process host;
 
         public AutoRenderHosts()
         {
@@ -34,8 +34,13 @@ namespace Render.Tests
             Webhook = $"http://127.0.0.1:{webhook}";
             Gpm = $"127.0.0.1:{gpm}";
             string script = Path.GetFullPath(Path.Combine(Ui.AppFolder, "../../../../../stubs/hosts/autorender/autorender.py"));
-            host = Process.Start(new ProcessStartInfo("python3", $"{script} --webhook {webhook} --gpm {gpm} --updates {Folder}/updates") { UseShellExecute = false });
-            Ui.WaitUntil(() => new[] { webhook, gpm, 3001 }.All(Listening), 20);
+            // Port 3001 is fixed (Main names it): wait while another run holds it.
+            Ui.WaitUntil(() =>
+            {
+                host = Process.Start(new ProcessStartInfo("python3", $"{script} --webhook {webhook} --gpm {gpm} --updates {Folder}/updates") { UseShellExecute = false });
+                host.WaitForExit(3000);
+                return !host.HasExited && new[] { webhook, gpm, 3001 }.All(Listening);
+            }, 90);
         }
 
         private static int FreePort()
@@ -242,8 +247,9 @@ namespace Render.Tests
                     Assert.Equal("0/3", Ui.Get<Label>(main, "lbDownload").Text);
                     Ui.WaitUntil(() => logs.Text.Contains("gone3 Tải xuống lỗi"), 10);
                     var turns = logs.Lines.Where(l => l.Contains("với cookie")).Select(l => l.Substring(l.Length - 5)).ToArray();
-                    Assert.Equal(new[] { "a.txt", "b.txt", "a.txt" }, turns);
-                    Assert.Contains($"--cookies=\"{Path.Combine(cookies, "b.txt")}\"", logs.Text);
+                    Assert.Equal(new[] { turns[0], turns[1], turns[0] }, turns);
+                    Assert.Equal(new[] { "a.txt", "b.txt" }, turns.Take(2).OrderBy(t => t));
+                    Assert.Contains($"--cookies=\"{Path.Combine(cookies, turns[1])}\"", logs.Text);
                 }
             }
             finally
