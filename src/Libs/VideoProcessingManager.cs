@@ -107,6 +107,11 @@ namespace Render.Libs
             {
                 var render = new RenderFfmpeg(logs, running, () => cts.IsCancellationRequested);
                 UpdateCell(grid, id, column, "Đang tải");
+                // Download gives the first file of the folder: no file of an earlier run may stay.
+                if (Directory.Exists(work))
+                {
+                    Directory.Delete(work, true);
+                }
                 string cookie = NextCookie();
                 Log(id, "Tải xuống" + (cookie == null ? "" : " với cookie " + Path.GetFileName(cookie)));
                 string file = render.Download($"https://www.youtube.com/watch?v={id}", work, cookie);
