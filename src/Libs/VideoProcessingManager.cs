@@ -162,12 +162,16 @@ namespace Render.Libs
                     rendering = Path.Combine(outputFolder, Path.GetFileName(partFile));
                     RenderPart(render, preset, partFile, parts[i].Text);
                     cts.Token.ThrowIfCancellationRequested();
+                    if (!File.Exists(rendering))
+                    {
+                        throw new IOException("không xuất được " + Path.GetFileName(partFile));
+                    }
                     rendering = null;
                 }
                 UpdateCell(grid, id, column, "Hoàn thành");
                 Log(id, "Hoàn thành");
             }
-            catch (Exception ex) when (cts.IsCancellationRequested)
+            catch (Exception) when (cts.IsCancellationRequested)
             {
                 // The part cut short is no video: the upload workers must not find it.
                 if (rendering != null)
