@@ -82,6 +82,7 @@ namespace Render.Tests
         {
             host.Kill();
             File.Delete(Path.Combine(Ui.AppFolder, "logs.txt"));
+            Directory.Delete(Path.Combine(Ui.AppFolder, "AutoRender"), true);
             Directory.Delete(Folder, true);
         }
     }
