@@ -82,7 +82,10 @@ namespace Render.Tests
         {
             host.Kill();
             File.Delete(Path.Combine(Ui.AppFolder, "logs.txt"));
-            Directory.Delete(Path.Combine(Ui.AppFolder, "AutoRender"), true);
+            if (Directory.Exists(Path.Combine(Ui.AppFolder, "AutoRender")))
+            {
+                Directory.Delete(Path.Combine(Ui.AppFolder, "AutoRender"), true);
+            }
             Directory.Delete(Folder, true);
         }
     }
