@@ -36,14 +36,14 @@ namespace Render.Libs
                 {
                     var listener = new TcpListener(IPAddress.Loopback, 0);
                     listener.Start();
-                    int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+                    int debugPort = ((IPEndPoint)listener.LocalEndpoint).Port;
                     listener.Stop();
                     string folder = Path.Combine(Path.GetTempPath(), "gpm-profiles", profileId);
-                    string args = $"--user-data-dir=\"{folder}\" --remote-debugging-port={port} --no-first-run --no-default-browser-check " +
+                    string args = $"--user-data-dir=\"{folder}\" --remote-debugging-port={debugPort} --no-first-run --no-default-browser-check " +
                         $"--no-sandbox --disable-gpu --ignore-certificate-errors --window-position={windowPosition},0 " +
                         $"--host-resolver-rules=\"MAP * {address.Host}:{address.Port}, EXCLUDE localhost, EXCLUDE 127.0.0.1\" " +
                         (Environment.GetEnvironmentVariable("DISPLAY") == null ? "--headless=new " : "") + extraArguments + " about:blank";
-                    browser = (Process.Start(new ProcessStartInfo(Browser, args) { UseShellExecute = false }), port);
+                    browser = (Process.Start(new ProcessStartInfo(Browser, args) { UseShellExecute = false }), debugPort);
                     open[profileId] = browser;
                 }
                 for (int i = 0; i < 100 && !browser.Process.HasExited; i++)
