@@ -117,13 +117,14 @@ namespace Render.Libs
         }
 
         // Downloads the video at url with yt-dlp.exe (beside the program, the one that "-U stable" updates)
-        // into folder, named <id>.mp4. Returns the downloaded file's path, or "" when nothing came.
-        public string Download(string url, string folder)
+        // into folder, named <id>.mp4, with the cookie file when one is given. Returns the downloaded file's path, or "" when nothing came.
+        public string Download(string url, string folder, string cookies = null)
         {
             folder = Norm(folder);
             Directory.CreateDirectory(folder);
+            string cookieArgument = cookies == null ? "" : $"--cookies=\"{Norm(cookies)}\" ";
             RunProcess(Path.Combine(Application.StartupPath, "yt-dlp.exe"),
-                $"-f \"bv*[ext=mp4]+ba[ext=m4a]/b[ext=mp4]\" --merge-output-format mp4 -o \"{Path.Combine(folder, "%(id)s.%(ext)s")}\" \"{url}\"");
+                $"{cookieArgument}-f \"bv*[ext=mp4]+ba[ext=m4a]/b[ext=mp4]\" --merge-output-format mp4 -o \"{Path.Combine(folder, "%(id)s.%(ext)s")}\" \"{url}\"");
             return Directory.GetFiles(folder).FirstOrDefault() ?? "";
         }
 

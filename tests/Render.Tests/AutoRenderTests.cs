@@ -1,6 +1,6 @@
 // Tab "Tải lên tự động": the pipeline through Main's handlers against the stand-ins of
-// stubs/hosts/autorender (webhook, appcast, workers, the Gemini page of the GPM browser) and the
-// yt-dlp stand-in, then the rules it rests on.
+// stubs/hosts/autorender (webhook, appcast, the Gemini page of the GPM browser), the upload server
+// (the workers service) and the yt-dlp stand-in, then the rules it rests on.
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
@@ -17,7 +17,8 @@ namespace Render.Tests
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "autorender-" + Guid.NewGuid().ToString("N").Substring(0, 8));
         public readonly string Webhook;
         public readonly string Gpm;
-        private Process host;
+        private Process host, workers;
+        public readonly System.Text.StringBuilder WorkersOutput = new System.Text.StringBuilder();
 
         public AutoRenderHosts()
         {
@@ -34,12 +35,17 @@ namespace Render.Tests
             Webhook = $"http://127.0.0.1:{webhook}";
             Gpm = $"127.0.0.1:{gpm}";
             string script = Path.GetFullPath(Path.Combine(Ui.AppFolder, "../../../../../stubs/hosts/autorender/autorender.py"));
-            // Port 3001 is fixed (Main names it): wait while another run holds it.
+            host = Process.Start(new ProcessStartInfo("python3", $"{script} --webhook {webhook} --gpm {gpm} --updates {Folder}/updates") { UseShellExecute = false });
+            // The workers service is the upload server's stand-in; port 3001 is fixed (Main names
+            // it): wait while another run holds it.
             Ui.WaitUntil(() =>
             {
-                host = Process.Start(new ProcessStartInfo("python3", $"{script} --webhook {webhook} --gpm {gpm} --updates {Folder}/updates") { UseShellExecute = false });
-                host.WaitForExit(3000);
-                return !host.HasExited && new[] { webhook, gpm, 3001 }.All(Listening);
+                workers = new Process { StartInfo = new ProcessStartInfo("python3", Path.Combine(Ui.AppFolder, "Subcribe", "upload.exe")) { UseShellExecute = false, RedirectStandardOutput = true } };
+                workers.OutputDataReceived += (s, e) => { lock (WorkersOutput) WorkersOutput.AppendLine(e.Data); };
+                workers.Start();
+                workers.BeginOutputReadLine();
+                workers.WaitForExit(3000);
+                return !workers.HasExited && new[] { webhook, gpm, 3001 }.All(Listening);
             }, 90);
         }
 
@@ -81,6 +87,7 @@ namespace Render.Tests
         public void Dispose()
         {
             host.Kill();
+            workers.Kill();
             File.Delete(Path.Combine(Ui.AppFolder, "logs.txt"));
             if (Directory.Exists(Path.Combine(Ui.AppFolder, "AutoRender")))
             {
@@ -187,9 +194,8 @@ namespace Render.Tests
                 hosts.Queue("vidB");
                 Thread.Sleep(1500);
                 Assert.Equal("vidB", hosts.Send(hosts.Webhook + "/get_new_video").Split('"')[7]);
-                string workers = hosts.Send("http://127.0.0.1:3001/api/workers");
-                Assert.Contains("{\"path\": \"/api/workers/start\", \"body\": {\"profileIds\": [\"p1\"]}}", workers);
-                Assert.Contains("{\"path\": \"/api/workers/stop\", \"body\": {\"profileIds\": [\"p1\"]}}", workers);
+                Ui.WaitUntil(() => { lock (hosts.WorkersOutput) return hosts.WorkersOutput.ToString().Contains("stop ['p1']"); }, 10);
+                Assert.Contains("start ['p1']; đang chạy: ['p1']", hosts.WorkersOutput.ToString());
             }
             return 0;
         });

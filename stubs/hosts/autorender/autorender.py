@@ -5,19 +5,17 @@
 #  - the appcast beside it: GET /update.xml gives the highest version among the files
 #    Render-<version>.zip of the folder --updates (404 when there is none), and
 #    GET /download/<name> serves that file;
-#  - the workers service (http://localhost:3001/api/workers/start|stop): records each JSON body
-#    it is sent; GET /api/workers lists them;
 #  - the pages that the GPM browser opens (txtPortGPM: every site resolves there, over HTTPS with
 #    a certificate made at start): https://gemini.google.com/app, a chat box whose answer splits
 #    the video of the question (its "Thời lượng: hh:mm:ss" and "Tiêu đề:") into as many equal
 #    parts as the first number of the rules says (3 when none), as the JSON list
 #    [{"start_time", "end_time", "text"}].
-# Usage: autorender.py --webhook 8765 --gpm 19995 [--workers 3001]
-#        [--updates FOLDER]
+# The workers service on 3001 is the upload server's stand-in, stubs/hosts/subcribe/upload.py.
+# Usage: autorender.py --webhook 8765 --gpm 19995 [--updates FOLDER]
 import argparse, json, os, re, ssl, subprocess, sys, tempfile, threading
 from http.server import ThreadingHTTPServer, BaseHTTPRequestHandler
 
-queue, workers = [], []
+queue = []
 args = None
 
 GEMINI_PAGE = """<!doctype html><html><head><meta charset="utf-8"><title>Gemini</title></head><body>
@@ -107,15 +105,6 @@ class Webhook(Handler):
             self.send("not found", "text/plain", 404)
 
 
-class Workers(Handler):
-    def do_GET(self):
-        self.send(json.dumps(workers))
-
-    def do_POST(self):
-        workers.append({"path": self.path, "body": json.loads(self.body() or "null")})
-        self.send(json.dumps({"success": True, "path": self.path}))
-
-
 class Pages(Handler):
     def do_GET(self):
         if self.path.startswith("/app"):
@@ -145,13 +134,11 @@ def main():
     global args
     parser = argparse.ArgumentParser()
     parser.add_argument("--webhook", help="port of the webhook and appcast")
-    parser.add_argument("--workers", default="3001", help="port of the workers service")
     parser.add_argument("--gpm", help="port where the GPM browser's sites resolve")
     parser.add_argument("--updates", help="folder of the updates Render-<version>.zip")
     args = parser.parse_args()
     if args.webhook:
         serve(Webhook, args.webhook)
-    serve(Workers, args.workers)
     if args.gpm:
         folder = tempfile.mkdtemp()
         cert, key = os.path.join(folder, "cert.pem"), os.path.join(folder, "key.pem")
