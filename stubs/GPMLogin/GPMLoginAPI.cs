@@ -40,7 +40,8 @@ namespace Render.Libs
                     listener.Stop();
                     string folder = Path.Combine(Path.GetTempPath(), "gpm-profiles", profileId);
                     string args = $"--user-data-dir=\"{folder}\" --remote-debugging-port={debugPort} --no-first-run --no-default-browser-check " +
-                        $"--no-sandbox --disable-gpu --ignore-certificate-errors --window-position={windowPosition},0 " +
+                        $"--no-sandbox --disable-gpu --disable-background-networking --disable-component-update --disable-sync " +
+                        $"--ignore-certificate-errors --window-position={windowPosition},0 " +
                         $"--host-resolver-rules=\"MAP * {address.Host}:{address.Port}, EXCLUDE localhost, EXCLUDE 127.0.0.1\" " +
                         (Environment.GetEnvironmentVariable("DISPLAY") == null ? "--headless=new " : "") + extraArguments + " about:blank";
                     browser = (Process.Start(new ProcessStartInfo(Browser, args) { UseShellExecute = false }), debugPort);
