@@ -100,7 +100,8 @@ namespace Render.Libs
             return output;
         }
 
-        private static double GetDuration(string file)
+        // The file's length in seconds from ffprobe, 0 when it can't be read.
+        public static double GetDuration(string file)
         {
             double.TryParse(Probe(file, "-show_entries format=duration"), NumberStyles.Float, CultureInfo.InvariantCulture, out double duration);
             return duration;
