@@ -6,7 +6,6 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Globalization;
 using System.Xml.Linq;
-using Newtonsoft.Json;
 using static Render.Libs.HelperDatagridview;
 
 namespace Render.Libs
@@ -20,7 +19,6 @@ namespace Render.Libs
         // Every thread borrows the same GPM profile, so one browser: one Gemini question at a time.
         private static readonly object geminiLock = new object();
         private static readonly object logLock = new object();
-        private static readonly HttpClient httpClient = new HttpClient();
 
         private readonly RichTextBox highlightRules;
         private readonly RichTextBox logs;
@@ -55,16 +53,8 @@ namespace Render.Libs
 
         public async Task SendPostRequestAsync(Dictionary<string, object> data, string url)
         {
-            try
-            {
-                var content = new StringContent(JsonConvert.SerializeObject(data), System.Text.Encoding.UTF8, "application/json");
-                var response = await httpClient.PostAsync(url, content);
-                Log("", $"{url}: {(int)response.StatusCode}");
-            }
-            catch (Exception ex)
-            {
-                Log("", $"Lỗi gửi {url}: {ex.Message}");
-            }
+            string response = await WebScraper.SendPostRequestAsync(url, data);
+            Log("", response == null ? $"Lỗi gửi {url}" : $"{url}: {response}");
         }
 
         public void RequestStop(string idVideo)
