@@ -77,6 +77,7 @@ class Proxy(Site):
             self.record(self.path, self.auth)
             self.send_response(407)
             self.send_header("Proxy-Authenticate", 'Basic realm="proxy"')
+            self.send_header("Connection", "close")
             self.send_header("Content-Length", "0")
             self.end_headers()
             return False
