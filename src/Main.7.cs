@@ -46,7 +46,7 @@ public partial class Main : System.Windows.Forms.Form
 
             try
             {
-                richResultManager.Clear();
+                Invoke(new MethodInvoker(() => richResultManager.Clear()));
                 string rootFolder = txtFolderVideoAi.Text;
                 LogsManager("Restoring files from 'backup' to code folders...\n");
 
@@ -147,7 +147,7 @@ public partial class Main : System.Windows.Forms.Form
         {
             Invoke(new MethodInvoker(() => btnDeleteFilesBackup.Enabled = false));
 
-            richResultManager.Clear();
+            Invoke(new MethodInvoker(() => richResultManager.Clear()));
             string rootFolder = txtFolderVideoAi.Text;
             LogsManager($"Deleting files in 'backup' that do not exist in '{rootFolder}'...\n");
 
@@ -254,7 +254,7 @@ public partial class Main : System.Windows.Forms.Form
         {
             Invoke(new MethodInvoker(() => btnDeleteFolderNotList.Enabled = false));
 
-            richResultManager.Clear();
+            Invoke(new MethodInvoker(() => richResultManager.Clear()));
             string rootFolder = txtFolderVideoAi.Text;
             LogsManager("Ensure folders in list exist, and delete others...\n");
 
@@ -344,7 +344,7 @@ public partial class Main : System.Windows.Forms.Form
         {
             Invoke(new MethodInvoker(() => btnDeleteConfigNotList.Enabled = false));
 
-            richResultManager.Clear();
+            Invoke(new MethodInvoker(() => richResultManager.Clear()));
             string startupPath = Application.StartupPath;
             string baseFolder = Path.Combine(startupPath, "AdvanceConfig");
             LogsManager("Deleting .xml files not in provided list...\n");
@@ -421,7 +421,7 @@ public partial class Main : System.Windows.Forms.Form
         {
             Invoke(new MethodInvoker(() => btnRestoreNameFile.Enabled = false));
 
-            richResultManager.Clear();
+            Invoke(new MethodInvoker(() => richResultManager.Clear()));
             string rootFolder = richInputManager.Text;
             string mapFileName = Path.Combine(rootFolder, "map.txt");
             string mapFilePath = Path.Combine(rootFolder, mapFileName);

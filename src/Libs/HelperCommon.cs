@@ -67,14 +67,16 @@ namespace Render.Libs
             return Directory.GetDirectories(path).Select(Path.GetFileName).OrderBy(n => n).ToList();
         }
 
-        // The first count .mp4 files of the folder by name, as full paths.
+        // The first count .mp4 files of the folder by name, as full paths; the extension in any case,
+        // as Windows matches it.
         public static List<string> GetTopMp4Files(string folder, int count)
         {
             if (!Directory.Exists(folder))
             {
                 return new List<string>();
             }
-            return Directory.GetFiles(folder, "*.mp4").OrderBy(f => f).Take(count).ToList();
+            return Directory.GetFiles(folder).Where(f => Path.GetExtension(f).Equals(".mp4", StringComparison.OrdinalIgnoreCase))
+                .OrderBy(f => f).Take(count).ToList();
         }
 
         // Moves the file into destFolder under its own name; the new path, or null on failure.

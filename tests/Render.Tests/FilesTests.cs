@@ -186,6 +186,7 @@ namespace Render.Tests
         public void CleanDeletesWhatIsNotAVideoAndLeavesSubfolders()
         {
             Touch("ai/A/a.mp4");
+            Touch("ai/A/UP.MP4");
             Touch("ai/A/a.mp4.part");
             Touch("ai/A/a.info.json");
             Touch("ai/A/render/r.png");
@@ -194,7 +195,7 @@ namespace Render.Tests
                 string log = RunManager(main, "btnDeleteFilesNotRender_Click", "btnDeleteFilesNotRender", "A", Path.Combine(root, "ai"));
 
                 Assert.Contains("Cleanup completed.", log);
-                Assert.Equal(new[] { "a.mp4" }, Names("ai/A"));
+                Assert.Equal(new[] { "UP.MP4", "a.mp4" }, Names("ai/A"));
                 Assert.Equal(new[] { "r.png" }, Names("ai/A/render"));
             }
         }
@@ -203,9 +204,9 @@ namespace Render.Tests
         public void CountsVideosAndRendersOfEveryFolderWhenTheListIsEmpty()
         {
             Touch("ai/A/a1.mp4");
-            Touch("ai/A/a2.mp4");
+            Touch("ai/A/a2.MP4");
             Touch("ai/A/a.txt");
-            Touch("ai/A/render/a1.mp4");
+            Touch("ai/A/render/a1.Mp4");
             Touch("ai/B/b1.mp4");
             string ai = Path.Combine(root, "ai");
             using (var main = Ui.Open())
