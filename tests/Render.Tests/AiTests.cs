@@ -153,6 +153,29 @@ namespace Render.Tests
             }
         }
 
+        [Fact]
+        public void AnEmptyChannelShowsNoVideoAndAMissingFolderListsNothing()
+        {
+            File.WriteAllText(Path.Combine(Channel, "a_1.mp4"), "");
+            using (var main = OpenChannel())
+            {
+                Ui.Get<ComboBox>(main, "cbbFolderChannel").SelectedItem = "ChanB";
+                Assert.Equal("00:00:00s", Ui.Get<Label>(main, "lbDurationVideo").Text);
+                Assert.Equal("No", Ui.Get<Label>(main, "lbStatusSplit").Text);
+                Ui.Get<RichTextBox>(main, "richHightlight").Text = "";
+                Ui.Click(main, "btnAddHighlight_Click");
+                Assert.Equal("", Ui.Get<RichTextBox>(main, "richHightlight").Text);
+                Ui.Get<RichTextBox>(main, "richHightlight").Text = "[{\"start_time\":\"00:00:00\",\"end_time\":\"00:00:01\",\"text\":\"x\"}]";
+                Cut(main);
+                Assert.Contains("Chưa chọn video", Ui.Get<RichTextBox>(main, "richLogLossless").Text);
+                Assert.Empty(Directory.GetFiles(Path.Combine(root, "ChanB")));
+
+                Ui.Get<TextBox>(main, "txtFolderVideoAi").Text = Path.Combine(root, "none");
+                Ui.Click(main, "btnChecksplit_Click");
+                Assert.Equal("0", Ui.Get<Label>(main, "lbVideoAi").Text);
+            }
+        }
+
         // Opens Main with the made-up root and ChanA chosen, as the folder picker leaves it.
         private Main OpenChannel()
         {
