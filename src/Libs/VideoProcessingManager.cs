@@ -92,7 +92,6 @@ namespace Render.Libs
             ShowCounts();
             string work = Path.Combine(Application.StartupPath, "AutoRender", id);
             string column = "downloadStatus";
-            string rendering = null;
             try
             {
                 var render = new RenderFfmpeg(logs, running, () => cts.IsCancellationRequested);
@@ -149,25 +148,21 @@ namespace Render.Libs
                     string partFile = Path.Combine(work, $"{id}_{i + 1}.mp4");
                     Run("ffmpeg", string.Format(CultureInfo.InvariantCulture, "-y -ss {0} -i \"{1}\" -t {2} -c copy \"{3}\"", start, file, end - start, partFile), running);
                     cts.Token.ThrowIfCancellationRequested();
-                    rendering = Path.Combine(outputFolder, Path.GetFileName(partFile));
+                    // The upload workers take every .mp4 of the output folder: only a finished part goes there.
+                    string rendering = Path.Combine(work, "render", Path.GetFileName(partFile));
                     RenderPart(render, preset, partFile, parts[i].Text);
                     cts.Token.ThrowIfCancellationRequested();
                     if (!File.Exists(rendering))
                     {
                         throw new IOException("không xuất được " + Path.GetFileName(partFile));
                     }
-                    rendering = null;
+                    File.Move(rendering, Path.Combine(outputFolder, Path.GetFileName(partFile)));
                 }
                 UpdateCell(grid, id, column, "Hoàn thành");
                 Log(id, "Hoàn thành");
             }
             catch (Exception) when (cts.IsCancellationRequested)
             {
-                // The part cut short is no video: the upload workers must not find it.
-                if (rendering != null)
-                {
-                    File.Delete(rendering);
-                }
                 UpdateCell(grid, id, column, "Đã huỷ");
                 Log(id, "Đã huỷ");
             }
@@ -215,12 +210,12 @@ namespace Render.Libs
             }
         }
 
-        // Renders one part with the channel's preset, as the advance tab renders with its controls.
+        // Renders one part with the channel's preset into "render" beside it, as the advance tab renders with its controls.
         private void RenderPart(RenderFfmpeg render, XElement preset, string partFile, string title)
         {
             string V(string name, string fallback) => preset.Element(name)?.Value ?? fallback;
             int N(string name, string fallback) => (int)decimal.Parse(V(name, fallback));
-            render.RenderVideoAdvance(partFile, outputFolder, V("cbbAdvanceBackground", "Default"), V("chkAdvancePerspective", "") == "1",
+            render.RenderVideoAdvance(partFile, Path.Combine(Path.GetDirectoryName(partFile), "render"), V("cbbAdvanceBackground", "Default"), V("chkAdvancePerspective", "") == "1",
                 V("txtAdvanceCrop", "50:100"), V("txtAdvanceLogo", ""), V("chkAdvanceZoom", "") == "1", V("numAdvanceZoomTime", "5"),
                 V("txtAdvanceZoomRatio", "1:2"), V("txtAdvanceZoomPosition", "0:0"), V("txtAdvanceTL", "0:0"), V("txtAdvanceTR", "1080:0"),
                 V("txtAdvanceBL", "0:1080"), V("txtAdvanceBR", "1080:1080"), V("numAdvanceSpeed", "1"), V("cbbAdvanceBackground", "Default"), false,
