@@ -201,8 +201,9 @@ namespace Render.Tests
         });
 
         // No GPM address: Gemini gives no ranges, so VideoPartGenerator makes the parts
-        // ("5:5" seconds: one part of the 4 s video); "Huỷ bỏ" during the render ends ffmpeg and
-        // leaves no part in the output folder.
+        // ("5:5" seconds: one part of the 4 s video); the upload workers take every .mp4 of the
+        // output folder, so the part is not there while ffmpeg writes it; "Huỷ bỏ" during the
+        // render ends ffmpeg and leaves no part in the output folder.
         [Fact]
         public void CancelStopsTheSelectedVideoDuringItsRender() => WithPreset(() =>
         {
@@ -212,6 +213,8 @@ namespace Render.Tests
                 Ui.WaitUntil(() => Ui.Get<Button>(main, "btnStartAutoRender").Text == "Dừng", 60);
                 hosts.Queue("vidA");
                 Ui.WaitUntil(() => Cell(main, "vidA", "renderStatus") == "Đang xuất 1/1", 60);
+                Ui.WaitUntil(() => Ui.Get<RichTextBox>(main, "richLogAutoRender").Text.Contains("Output #0"), 60);
+                Assert.Empty(Directory.GetFiles(output));
                 var grid = Ui.Get<DataGridView>(main, "dgvAutoRender");
                 grid.ClearSelection();
                 grid.Rows[0].Selected = true;
