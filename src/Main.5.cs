@@ -397,6 +397,9 @@ namespace Render
 
         }
 
+        // The collection of the label's font, kept while the font is shown: the font is drawn
+        // through it, and once it is finalized the label's next paint fails.
+        private PrivateFontCollection _privateFonts;
         private void cbbAdvanceTitleFont_SelectedValueChanged(object sender, EventArgs e)
         {
 
@@ -406,11 +409,13 @@ namespace Render
             {
                 string path_app = Application.StartupPath;
                 var fontName = cbbAdvanceTitleFont.SelectedItem;
-                PrivateFontCollection _privateFonts = new PrivateFontCollection();
+                _privateFonts = new PrivateFontCollection();
                 _privateFonts.AddFontFile($"{path_app}\\fonts\\{fontName}");
                 // A font file can hold several families, and only the first one is used.
                 System.Drawing.FontFamily _strpFontFamilyTitle = _privateFonts.Families[0];
-                var font = new System.Drawing.Font(_strpFontFamilyTitle, 12);
+                // The installed family of that name when there is one: libgdiplus (Mono) finds no font
+                // of a private collection (mono/libgdiplus#716) and draws boxes, measured wrongly.
+                var font = new System.Drawing.Font(System.Drawing.FontFamily.Families.FirstOrDefault(f => f.Name == _strpFontFamilyTitle.Name) ?? _strpFontFamilyTitle, 12);
                 lbAdvanceFontTitle.Font = font;
             }
             catch { }

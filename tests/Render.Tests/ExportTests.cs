@@ -68,12 +68,12 @@ namespace Render.Tests
             Assert.InRange(duration, seconds - 0.3, seconds + 0.3);
         }
 
-        // A copy of Default.xml with the folder given, and no font (see the pickers test).
+        // A copy of Default.xml with the folder given and the shipped font.
         private static string Preset(string name, string input)
         {
             var root = XElement.Load(Path.Combine(Presets, "Default.xml"));
             root.SetElementValue("txtAdvanceInput", input);
-            root.SetElementValue("cbbAdvanceTitleFont", null);
+            root.SetElementValue("cbbAdvanceTitleFont", "DejaVuSans.ttf");
             root.Save(Path.Combine(Presets, name));
             return Path.Combine(Presets, name);
         }
@@ -277,6 +277,11 @@ namespace Render.Tests
         {
             using (var main = Ui.Open())
             {
+                // First, as a user does; the collected garbage takes the font's collection, if nothing
+                // keeps it, before the dialogs repaint the label.
+                Ui.Get<ComboBox>(main, "cbbAdvanceTitleFont").SelectedItem = "DejaVuSans.ttf";
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
                 foreach (var (button, panel) in new[] { ("btnAdvanceTitle_Click", "panelAdvanceTitle"), ("btnAdvanceBorderTitle_Click", "panelAdvanceBorderTitle"), ("btnColorLogo_Click", "panelColorLogo") })
                 {
                     Ui.Get<Panel>(main, panel).BackColor = Color.Red;
@@ -295,9 +300,9 @@ namespace Render.Tests
                     Ui.Click(main, "btnAdvanceExit_ClickAsync");
                 }
                 Assert.True(main.Visible);
-                // Last: under Mono a label in a font file's family breaks the window's next dialog.
-                Ui.Get<ComboBox>(main, "cbbAdvanceTitleFont").SelectedItem = "DejaVuSans.ttf";
                 Assert.Equal("DejaVu Sans", Ui.Get<Label>(main, "lbAdvanceFontTitle").Font.Name);
+                // 12 pt of a font that can be drawn (one that can't has no height under Mono).
+                Assert.InRange(Ui.Get<Label>(main, "lbAdvanceFontTitle").Font.Height, 15, 25);
             }
         }
 
