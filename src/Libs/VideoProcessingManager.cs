@@ -150,7 +150,7 @@ namespace Render.Libs
                     cts.Token.ThrowIfCancellationRequested();
                     // The upload workers take every .mp4 of the output folder: only a finished part goes there.
                     string rendering = Path.Combine(work, "render", Path.GetFileName(partFile));
-                    RenderPart(render, preset, partFile, parts[i].Text);
+                    RenderPart(render, preset, partFile, Path.GetDirectoryName(rendering), parts[i].Text);
                     cts.Token.ThrowIfCancellationRequested();
                     if (!File.Exists(rendering))
                     {
@@ -210,12 +210,12 @@ namespace Render.Libs
             }
         }
 
-        // Renders one part with the channel's preset into "render" beside it, as the advance tab renders with its controls.
-        private void RenderPart(RenderFfmpeg render, XElement preset, string partFile, string title)
+        // Renders one part with the channel's preset into folder, as the advance tab renders with its controls.
+        private void RenderPart(RenderFfmpeg render, XElement preset, string partFile, string folder, string title)
         {
             string V(string name, string fallback) => preset.Element(name)?.Value ?? fallback;
             int N(string name, string fallback) => (int)decimal.Parse(V(name, fallback));
-            render.RenderVideoAdvance(partFile, Path.Combine(Path.GetDirectoryName(partFile), "render"), V("cbbAdvanceBackground", "Default"), V("chkAdvancePerspective", "") == "1",
+            render.RenderVideoAdvance(partFile, folder, V("cbbAdvanceBackground", "Default"), V("chkAdvancePerspective", "") == "1",
                 V("txtAdvanceCrop", "50:100"), V("txtAdvanceLogo", ""), V("chkAdvanceZoom", "") == "1", V("numAdvanceZoomTime", "5"),
                 V("txtAdvanceZoomRatio", "1:2"), V("txtAdvanceZoomPosition", "0:0"), V("txtAdvanceTL", "0:0"), V("txtAdvanceTR", "1080:0"),
                 V("txtAdvanceBL", "0:1080"), V("txtAdvanceBR", "1080:1080"), V("numAdvanceSpeed", "1"), V("cbbAdvanceBackground", "Default"), false,
