@@ -40,8 +40,15 @@ namespace Render
 
         protected void btnRun_Click(object sender, EventArgs e)
         {
-            action(txtPath.Text);
-            DialogResult = DialogResult.OK;
+            try
+            {
+                action(txtPath.Text);
+                DialogResult = DialogResult.OK;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error: " + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 

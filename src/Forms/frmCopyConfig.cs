@@ -35,15 +35,22 @@ namespace Render
 
         private void btnCopy_Click(object sender, EventArgs e)
         {
-            XElement source = XElement.Load(Path.Combine(folder, current));
-            foreach (string name in listConfigs.CheckedItems)
+            try
             {
-                string path = Path.Combine(folder, name);
-                XElement copy = new XElement(source);
-                copy.SetElementValue("txtAdvanceInput", XElement.Load(path).Element("txtAdvanceInput")?.Value ?? "");
-                copy.Save(path);
+                XElement source = XElement.Load(Path.Combine(folder, current));
+                foreach (string name in listConfigs.CheckedItems)
+                {
+                    string path = Path.Combine(folder, name);
+                    XElement copy = new XElement(source);
+                    copy.SetElementValue("txtAdvanceInput", XElement.Load(path).Element("txtAdvanceInput")?.Value ?? "");
+                    copy.Save(path);
+                }
+                DialogResult = DialogResult.OK;
             }
-            DialogResult = DialogResult.OK;
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error: " + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }

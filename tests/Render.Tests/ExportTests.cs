@@ -193,6 +193,58 @@ namespace Render.Tests
         }
 
         [Fact]
+        public void CopyWithNoPresetChosenAndRestoreWithNoArchiveShowAMessageAndChangeNothing()
+        {
+            string target = Preset("t_dst.xml", "/dst-folder");
+            string before = File.ReadAllText(target);
+            var messages = new List<string>();
+            try
+            {
+                using (var main = Ui.Open())
+                {
+                    Assert.Equal("", Ui.Get<ComboBox>(main, "cbbAdvanceConfig").Text);
+                    // The message box opens inside the dialog's click, while the first timer's tick runs.
+                    Action<Form> message = form =>
+                    {
+                        if (!(form is frmCopyConfig || form is frmArchiveConfig))
+                        {
+                            messages.Add(form.Text);
+                            form.Close();
+                        }
+                    };
+                    Action<Form> run = form =>
+                    {
+                        if (form is frmCopyConfig)
+                        {
+                            var list = Ui.Get<CheckedListBox>(form, "listConfigs");
+                            list.SetItemChecked(list.Items.IndexOf("t_dst.xml"), true);
+                            Ui.Click(form, "btnCopy_Click");
+                        }
+                        else if (form is frmArchiveConfig)
+                        {
+                            Ui.Get<TextBox>(form, "txtPath").Text = "";
+                            Ui.Click(form, "btnRun_Click");
+                        }
+                        form.Close();
+                    };
+                    using (Ui.Answer(main, message))
+                    using (Ui.Answer(main, run))
+                    {
+                        Ui.Click(main, "btnOptionSave_Click");
+                        Ui.Click(main, "btnRestore_Click");
+                    }
+                    Assert.True(main.Visible);
+                }
+                Assert.Equal(new[] { "Sao chép cấu hình", "Khôi phục cấu hình" }, messages);
+                Assert.Equal(before, File.ReadAllText(target));
+            }
+            finally
+            {
+                File.Delete(target);
+            }
+        }
+
+        [Fact]
         public void ExportRendersEveryClipOfTheFolderIntoRender()
         {
             string folder = Folder(("a.mp4", 2), ("b c.mp4", 2));
