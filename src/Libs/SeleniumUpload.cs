@@ -203,15 +203,20 @@ namespace Render.Libs
                             string hour = "";
                             // The time steps for every file, even one whose upload later fails.
                             // Continuing "15:9:30:10": 30, 40, 50, then 60 rolls over to hour 10
-                            // minute 0. The hour is never wrapped at 24 and day stays the same for
-                            // every file.
+                            // minute 0. Whole hours carry into the hour, and past 23 whole days
+                            // carry into the day.
                             if (datePublish != "")
                             {
                                 timeMinute = timeMinute + timeOffset;
                                 if (timeMinute >= 60)
                                 {
-                                    timeHour += 1;
+                                    timeHour += timeMinute / 60;
                                     timeMinute = timeMinute % 60;
+                                }
+                                if (timeHour >= 24)
+                                {
+                                    day = (int.Parse(day) + timeHour / 24).ToString();
+                                    timeHour = timeHour % 24;
                                 }
                                 // Only 0 and 5 are zero-padded; other minutes are written as plain
                                 // numbers, e.g. 7 gives "7". Hours below 10 are always padded, so
@@ -266,8 +271,8 @@ namespace Render.Libs
                             // Selects the scheduled option, opens the date box and clicks the day
                             // whose text equals day, then opens the clock box for the hour. It
                             // closes and reopens the clock box for the minute, then closes it
-                            // again. A failure anywhere in this block is ignored, and the post
-                            // button is still pressed with whatever schedule state the page holds.
+                            // again. A failure anywhere in this block is passed on, so this file
+                            // is not posted with a half-set schedule.
                             if (datePublish != "")
                             {
                                 string xpathPickDateTimePublish = "(//div[contains(@class,'schedule-radio-container')]//label)[2]";
@@ -300,7 +305,7 @@ namespace Render.Libs
                                 }
                                 catch
                                 {
-
+                                    throw;
                                 }
                             }
                             Thread.Sleep(1000);

@@ -1,10 +1,10 @@
 /*
  * Builds a timing list for splitting a video of known length into numbered parts and writes it as
  * indented JSON. The length is first divided evenly, each share is shifted randomly by up to 60
- * seconds, and the shifts are rebalanced so the shares still add up to the total. Each part then
- * runs from the start of its share for at most a randomly drawn cap. GenerateRandomOrSpecial
- * supplies that cap from a "min-max" string, and FormatTimeSpan turns seconds into the hh:mm:ss
- * text stored in each entry.
+ * seconds (at most half a share, so none goes below zero), and the shifts are rebalanced so the
+ * shares still add up to the total. Each part then runs from the start of its share for at most a
+ * randomly drawn cap. GenerateRandomOrSpecial supplies that cap from a "min-max" string, and
+ * FormatTimeSpan turns seconds into the hh:mm:ss text stored in each entry.
  */
 using System;
 using System.Collections.Generic;
@@ -79,12 +79,13 @@ namespace Render.Libs
             }
             // 2. Điều chỉnh ±60s nhưng đảm bảo tổng lệch = 0
             double fluctuation = 0;
-            double maxFluctuation = 60;
+            double maxFluctuation = Math.Min(60, baseDuration / 2);
 
             // Tạo dao động ±60s
             for (int i = 0; i < numberOfParts; i++)
             {
-                // Each shift lies in [-60, 60) seconds, because NextDouble is in [0, 1).
+                // Each shift lies in [-max, max) seconds, because NextDouble is in [0, 1); with
+                // max at half a share, the shift and the rebalance together stay within a share.
                 double randomFluctuation = (random.NextDouble() * 2 - 1) * maxFluctuation;
                 durations[i] += randomFluctuation;
                 fluctuation += randomFluctuation;

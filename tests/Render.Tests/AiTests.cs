@@ -3,6 +3,7 @@
 using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 
 namespace Render.Tests
@@ -67,6 +68,28 @@ namespace Render.Tests
                 Assert.Contains("Đã cắt a_1.mp4 (00:00:00 - 00:00:03) a P1", Ui.Get<RichTextBox>(main, "richLogLossless").Text);
                 Assert.Equal("1", Ui.Get<Label>(main, "lbSplitAi").Text);
                 Assert.Equal("Yes", Ui.Get<Label>(main, "lbStatusSplit").Text);
+
+                // Parts of about a second ("0.02-0.03" minutes): however the shares are shifted,
+                // no part starts or ends past the 3 s video.
+                string config = Path.Combine(Ui.AppFolder, "config.xml");
+                string saved = File.ReadAllText(config);
+                try
+                {
+                    var settings = XElement.Parse(saved);
+                    settings.SetElementValue("txtDurationHighlight", "0.02-0.03");
+                    settings.Save(config);
+                    for (int i = 0; i < 5; i++)
+                    {
+                        Ui.Click(main, "btnAddHighlight_Click");
+                        var times = Regex.Matches(Ui.Get<RichTextBox>(main, "richHightlight").Text, @"\d\d:\d\d:\d\d").Cast<Match>().Select(m => m.Value).ToList();
+                        Assert.Equal(6, times.Count);
+                        Assert.All(times, time => Assert.True(string.CompareOrdinal(time, "00:00:03") <= 0, time));
+                    }
+                }
+                finally
+                {
+                    File.WriteAllText(config, saved);
+                }
             }
         }
 
