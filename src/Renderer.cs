@@ -41,10 +41,11 @@ namespace Render
                 GL.BindVertexArray(vertexBatch.VaoId);
 
                 // Stored uniforms are set every frame, so a value given through the overload that
-                // takes a vertex array id stays in effect for that batch.
+                // takes a vertex array id stays in effect for that batch. GL.Uniform2 sets them on
+                // the current program, so their locations are looked up in that program.
                 if (_uniformInfos.ContainsKey(vertexBatch.VaoId))
                     foreach (var uniformInfo in _uniformInfos[vertexBatch.VaoId])
-                        GL.Uniform2(GL.GetUniformLocation(1, uniformInfo.Key), uniformInfo.Value);
+                        GL.Uniform2(GL.GetUniformLocation(GL.GetInteger(GetPName.CurrentProgram), uniformInfo.Key), uniformInfo.Value);
 
                 // Each vertex is drawn as one point. Size must be set by the caller to the number
                 // of vertices uploaded for this batch.

@@ -18,9 +18,13 @@ namespace Render
         }
         public void Run()
         {
-            // Linking must come after all stages are attached. The program then becomes current.
+            // Linking must come after all stages are attached. A link status of 1 means success;
+            // otherwise the info log is thrown. The program then becomes current.
             GL.LinkProgram(Id);
             GL.GetProgramInfoLog(Id, out _info);
+            GL.GetProgram(Id, GetProgramParameterName.LinkStatus, out _statusCode);
+            if (_statusCode != 1)
+                throw new ApplicationException(_info);
 
             GL.UseProgram(Id);
         }
