@@ -261,8 +261,9 @@ namespace Render
 
         /// <summary>
         /// The work runs on a BackgroundWorker thread, and the button caption chooses the branch.
-        /// The start branch works through the whole list in one pass; the stop branch closes the
-        /// shared browser session.
+        /// The start branch works through the list in one pass until the stop branch, which closes
+        /// the shared browser session, has put the start caption back. The worker thread changes
+        /// the button through Invoke.
         /// </summary>
         private void btnAutoSplit_Click(object sender, EventArgs e)
         {
@@ -277,10 +278,18 @@ namespace Render
                     // branch, so it can report how far the run got. Both branches reset them to
                     // zero at the end.
                     totalVideoSplit = lst.Count;
-                    btnAutoSplit.Text = "Stop Split";
-                    btnAutoSplit.ForeColor = Color.Red;
+                    btnAutoSplit.Invoke(new Action(() =>
+                    {
+                        btnAutoSplit.Text = "Stop Split";
+                        btnAutoSplit.ForeColor = Color.Red;
+                    }));
                     foreach (var video in lst)
                     {
+                        // The stop branch has closed the session and reset the counters.
+                        if (btnAutoSplit.Text != "Stop Split")
+                        {
+                            return;
+                        }
                         {
                             currentVideoSplit++;
                             lbStatusAutoSplit.Invoke(new Action(() => lbStatusAutoSplit.Text = $"Running: {currentVideoSplit}/{totalVideoSplit}"));
@@ -295,25 +304,40 @@ namespace Render
                     }
                     Thread.Sleep(1000);
                     splitAuto.QuiteAuto();
-                    btnAutoSplit.Text = "Start Split";
-                    btnAutoSplit.ForeColor = Color.Black;
+                    btnAutoSplit.Invoke(new Action(() =>
+                    {
+                        btnAutoSplit.Text = "Start Split";
+                        btnAutoSplit.ForeColor = Color.Black;
+                    }));
                     lbStatusAutoSplit.Invoke(new Action(() => lbStatusAutoSplit.Text = $"Finish: {currentVideoSplit}/{totalVideoSplit}"));
                     totalVideoSplit = 0;
                     currentVideoSplit = 0;
                 }
                 else if (btnAutoSplit.Text == "Stop Split")
                 {
-                    btnAutoSplit.Text = "Start Split";
-                    btnAutoSplit.ForeColor = Color.Black;
+                    btnAutoSplit.Invoke(new Action(() =>
+                    {
+                        btnAutoSplit.Text = "Start Split";
+                        btnAutoSplit.ForeColor = Color.Black;
+                    }));
                     splitAuto.QuiteAuto();
                     lbStatusAutoSplit.Invoke(new Action(() => lbStatusAutoSplit.Text = $"Finish: {currentVideoSplit}/{totalVideoSplit}"));
                     totalVideoSplit = 0;
                     currentVideoSplit = 0;
                 }
             };
-            // Runs after either branch finishes and appends a line to richLogs.
+            // Runs after either branch finishes and appends a line to richLogs. A branch that
+            // failed has its error logged first, and the button and counters are reset.
             worker.RunWorkerCompleted += (s, e) =>
             {
+                if (e.Error != null)
+                {
+                    btnAutoSplit.Text = "Start Split";
+                    btnAutoSplit.ForeColor = Color.Black;
+                    totalVideoSplit = 0;
+                    currentVideoSplit = 0;
+                    richLogs.AppendText("Lỗi: " + e.Error.Message + Environment.NewLine);
+                }
                 richLogs.Invoke(new Action(() => richLogs.AppendText("Finish AutoSplit" + Environment.NewLine)));
             };
             worker.RunWorkerAsync();
@@ -398,8 +422,9 @@ namespace Render
             if (btnAdd.Visible)
             {
                 // Doubling single quotes keeps the keyword inside the RowFilter string literal, so
-                // "it's" becomes "it''s".
-                string keyword = txtFilter.Text.Replace("'", "''");
+                // "it's" becomes "it''s"; the LIKE wildcards and brackets are bracketed, so "a[*"
+                // is searched as written: "a[[][*]".
+                string keyword = Regex.Replace(txtFilter.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]");
 
                 // Empty or whitespace-only text removes the filter and shows every row.
                 if (string.IsNullOrWhiteSpace(keyword))
@@ -424,7 +449,7 @@ namespace Render
             }
             else
             {
-                string keyword = txtFilter.Text.Replace("'", "''");
+                string keyword = Regex.Replace(txtFilter.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]");
 
                 if (string.IsNullOrWhiteSpace(keyword))
                 {

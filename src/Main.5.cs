@@ -50,8 +50,19 @@ namespace Render
                 List<Task> tasks = new List<Task>();
                 // Only .mp4 files directly in the input folder are taken, not subfolders. An empty
                 // folder gives zero tasks, and the method goes straight to the completion status
-                // with 0/0.
-                string[] files = Directory.GetFiles(txtAdvanceInput.Text, "*.mp4", SearchOption.TopDirectoryOnly);
+                // with 0/0. A folder that can't be read shows the error and puts the button back.
+                string[] files;
+                try
+                {
+                    files = Directory.GetFiles(txtAdvanceInput.Text, "*.mp4", SearchOption.TopDirectoryOnly);
+                }
+                catch (Exception ex)
+                {
+                    UpdateStatusAdvance("Lỗi: " + ex.Message);
+                    btnAdvanceStart.Text = "Xuất";
+                    btnAdvanceStart.ForeColor = System.Drawing.Color.Black;
+                    return;
+                }
                 total_item = files.Length;
                 // A new source is made for every run, and the field is replaced so the stop branch
                 // cancels this run rather than an earlier one.
@@ -597,36 +608,43 @@ namespace Render
         /// <summary>
         /// Moves up to a set number of rendered .mp4 files from each checked channel folder into
         /// one destination folder, renaming each file after the move. txtLimitFiles goes through
-        /// int.Parse, so text that is not a number throws FormatException here.
+        /// int.Parse, so text that is not a number stops the move with a message.
         /// </summary>
         private void btnMoveFile_Click(object sender, EventArgs e)
         {
             btnMoveFile.Enabled = false;
-            foreach (var item in checkListFolder.CheckedItems)
+            try
             {
-                string valueItem = item.ToString();
-                // The source is the render subfolder inside each checked folder, which is where
-                // the render paths write their output.
-                string folderPath = txtFolderVideo.Text + "\\" + valueItem + "\\render";
-                // Lấy các file mp4 đầu tiên và chuyển đi
-                List<string> topFiles = HelperCommon.GetTopMp4Files(folderPath, int.Parse(txtLimitFiles.Text));
-                foreach (string folder in topFiles)
+                foreach (var item in checkListFolder.CheckedItems)
                 {
-                    string channelFolder = txtNameMoveFolder.Text;
-                    string folderToMoveDest = txtFolderMobile.Text + "\\" + channelFolder;
-                    // The rename runs only when MoveFileKeepName returns a non-null path.
-                    string? keepnamePath = HelperCommon.MoveFileKeepName(folder, folderToMoveDest);
-                    if (keepnamePath != null)
+                    string valueItem = item.ToString();
+                    // The source is the render subfolder inside each checked folder, which is where
+                    // the render paths write their output.
+                    string folderPath = txtFolderVideo.Text + "\\" + valueItem + "\\render";
+                    // Lấy các file mp4 đầu tiên và chuyển đi
+                    List<string> topFiles = HelperCommon.GetTopMp4Files(folderPath, int.Parse(txtLimitFiles.Text));
+                    foreach (string folder in topFiles)
                     {
-                        string fileNameNoExtension = Path.GetFileNameWithoutExtension(keepnamePath);
-                        int currentDay = DateTime.Now.Day;
-                        int currentMonth = DateTime.Now.Month;
-                        // The day and month are not zero-padded. Moving clip1.mp4 from folder
-                        // chanA on 5 March produces chanA-5-3-clip1.mp4.
-                        string newName = $"{item}-{currentDay}-{currentMonth}-{fileNameNoExtension}.mp4";
-                        HelperCommon.RenameFile(keepnamePath, newName);
+                        string channelFolder = txtNameMoveFolder.Text;
+                        string folderToMoveDest = txtFolderMobile.Text + "\\" + channelFolder;
+                        // The rename runs only when MoveFileKeepName returns a non-null path.
+                        string? keepnamePath = HelperCommon.MoveFileKeepName(folder, folderToMoveDest);
+                        if (keepnamePath != null)
+                        {
+                            string fileNameNoExtension = Path.GetFileNameWithoutExtension(keepnamePath);
+                            int currentDay = DateTime.Now.Day;
+                            int currentMonth = DateTime.Now.Month;
+                            // The day and month are not zero-padded. Moving clip1.mp4 from folder
+                            // chanA on 5 March produces chanA-5-3-clip1.mp4.
+                            string newName = $"{item}-{currentDay}-{currentMonth}-{fileNameNoExtension}.mp4";
+                            HelperCommon.RenameFile(keepnamePath, newName);
+                        }
                     }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Lỗi: " + ex.Message, "Lỗi", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             // The button is disabled while the move runs. This line enables it again.
             btnMoveFile.Enabled = true;

@@ -25,8 +25,12 @@ namespace Render
                 if (btnStart.Text == "Start")
                 {
                     isCancelled = false;
-                    btnStart.Text = "Stop";
-                    btnStart.ForeColor = Color.Red;
+                    // DoWork runs on a pool thread, so the button is changed through Invoke.
+                    btnStart.Invoke(new Action(() =>
+                    {
+                        btnStart.Text = "Stop";
+                        btnStart.ForeColor = Color.Red;
+                    }));
 
 
                     List<string> listVideoId = Libs.HelperCommon.GetContentRichtext(richListVideo);
@@ -199,8 +203,11 @@ namespace Render
                 else
                 {
                     isCancelled = true;
-                    btnStart.Text = "Start";
-                    btnStart.ForeColor = Color.Black;
+                    btnStart.Invoke(new Action(() =>
+                    {
+                        btnStart.Text = "Start";
+                        btnStart.ForeColor = Color.Black;
+                    }));
                     foreach (var proc in runningProcesses)
                     {
                         try

@@ -256,6 +256,17 @@ namespace Render.Tests
                 Ui.Click(main, "btnAdvanceStart_Click");
                 Ui.WaitUntil(() => Ui.Get<Button>(main, "btnAdvanceStart").Text == "Xuất");
                 Assert.Equal("Hoàn thành (2/2)", Ui.Get<Label>(main, "lbAdvanceStatus").Text);
+
+                // With the folder box empty the error is shown and the button is back (the
+                // folders that CreateFolder makes for "" are at the root here).
+                Ui.Get<TextBox>(main, "txtAdvanceInput").Text = "";
+                Ui.Click(main, "btnAdvanceStart_Click");
+                Assert.Equal("Xuất", Ui.Get<Button>(main, "btnAdvanceStart").Text);
+                Assert.StartsWith("Lỗi: ", Ui.Get<Label>(main, "lbAdvanceStatus").Text);
+                foreach (string made in new[] { "/title", "/preview", "/render" }.Where(d => Directory.Exists(d) && !Directory.EnumerateFileSystemEntries(d).Any()))
+                {
+                    Directory.Delete(made);
+                }
             }
             AssertRendered(Path.Combine(folder, "render", "a.mp4"), 2);
             AssertRendered(Path.Combine(folder, "render", "b c.mp4"), 2);

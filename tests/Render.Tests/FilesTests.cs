@@ -70,6 +70,15 @@ namespace Render.Tests
                 Assert.Equal(new[] { "c.mp4" }, Names("video/chanA/render"));
                 Assert.Equal(new[] { "y.mp4" }, Names("video/chanC/render"));
 
+                // An empty limit: a message, nothing moved, and the button is enabled again.
+                Ui.Get<TextBox>(main, "txtLimitFiles").Text = "";
+                using (Ui.Answer(main, Ui.Reply(DialogResult.OK)))
+                {
+                    Ui.Click(main, "btnMoveFile_Click");
+                }
+                Assert.Equal(new[] { "c.mp4" }, Names("video/chanA/render"));
+                Assert.True(Ui.Get<Button>(main, "btnMoveFile").Enabled);
+
                 Ui.Click(main, "btnClearCheckList_Click");
                 Assert.Empty(list.CheckedItems);
                 Assert.Equal(3, list.Items.Count);

@@ -205,6 +205,8 @@ namespace Render.Tests
                 Assert.Equal(new[] { "c1" }, Column(main, "code_tiktok"));
                 filter.Text = "it's";
                 Assert.Empty(Column(main, "code_tiktok"));
+                filter.Text = "a[*";
+                Assert.Empty(Column(main, "code_tiktok"));
                 filter.Text = " ";
                 Assert.Equal(2, Grid(main).Rows.Count);
                 Ui.Click(main, "btnVideosList_Click");
