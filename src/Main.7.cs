@@ -51,8 +51,8 @@ public partial class Main : System.Windows.Forms.Form
                 LogsManager("Restoring files from 'backup' to code folders...\n");
 
                 // The missing-root case is only logged and execution continues; in the empty-list
-                // branch the enumeration then throws and the outer catch ends the work silently,
-                // without the completion message.
+                // branch the enumeration then throws and the outer catch logs the error, without
+                // the completion message.
                 if (!Directory.Exists(rootFolder))
                 {
                     LogsManager($"Error: Root folder '{rootFolder}' not found.");
@@ -120,9 +120,9 @@ public partial class Main : System.Windows.Forms.Form
                 }
                 LogsManager("Restore completed.");
             }
-            catch
+            catch (Exception ex)
             {
-
+                LogsManager($"Error: {ex.Message}");
             }
         };
 
@@ -630,9 +630,9 @@ public partial class Main : System.Windows.Forms.Form
     {
         try
         {
-            // The output folder is emptied by deleting and recreating it, but only when it is off
-            // drive C; any failure is ignored and the run continues.
-            if(IsNotOnCDrive(txtPathFolderAutoRender.Text))
+            // The output folder is emptied by deleting and recreating it, but only when a run
+            // starts and it is off drive C; any failure is ignored and the run continues.
+            if(btnStartAutoRender.Text == "Bắt đầu" && IsNotOnCDrive(txtPathFolderAutoRender.Text))
             {
                 Directory.Delete(txtPathFolderAutoRender.Text, true);
                 Directory.CreateDirectory(txtPathFolderAutoRender.Text);
@@ -903,13 +903,12 @@ public partial class Main : System.Windows.Forms.Form
             _profileQueueB = new BlockingCollection<string>();
             _isRunning = true;
             _cts = new CancellationTokenSource();
-            string[] profilesLines = richProfileAutoRender.Lines;
-            // The profile pool gets numThreads entries, all the trimmed first profile line; if
-            // that line is blank, nothing is added.
+            string[] profilesLines = richProfileAutoRender.Lines.Where(line => !string.IsNullOrWhiteSpace(line)).ToArray();
+            // The profile pool gets numThreads entries, the trimmed non-blank profile lines in
+            // turn; with no profile line, each entry is blank.
             for (int i = 0; i < (int)numThreads.Value; i++)
             {
-                if(!string.IsNullOrWhiteSpace(profilesLines[0]))
-                    _profileQueueB.Add(profilesLines[0].Trim());
+                _profileQueueB.Add(profilesLines.Length > 0 ? profilesLines[i % profilesLines.Length].Trim() : "");
             }
             // The semaphore count equals the number of profile slots, so a consumer that passes
             // WaitAsync normally finds a profile to Take.
@@ -1016,7 +1015,7 @@ public partial class Main : System.Windows.Forms.Form
                 }
                 else
                 {
-                    await Task.Delay(TimeSpan.FromSeconds(1), token);
+                    await Task.Delay(TimeSpan.FromSeconds(1));
                 }
             }
             catch (TaskCanceledException)
@@ -1025,7 +1024,9 @@ public partial class Main : System.Windows.Forms.Form
             }
             catch (Exception)
             {
-                await Task.Delay(TimeSpan.FromSeconds(1), token);
+                // Not cancelled with the token: a stop during this pause ends the loop at its
+                // check, so the producer finishes and StopProcessing completes the queue.
+                await Task.Delay(TimeSpan.FromSeconds(1));
             }
         }
     }

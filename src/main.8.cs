@@ -157,10 +157,14 @@ namespace Render
 
                         // Đợi cho quá trình hoàn thành, với timeout (2 phút)
                         bool exited = process.WaitForExit(120000);
+                        if (!exited && !process.HasExited)
+                        {
+                            process.Kill();
+                        }
 
-                        // The streams are read only after the wait has ended, so the output is the
-                        // full text written during the run, including what came before a timeout
-                        // kill.
+                        // The streams are read only after the wait has ended and a timed-out
+                        // process is killed, so the output is the full text written during the
+                        // run, including what came before a timeout kill.
                         string outputLogs = process.StandardOutput.ReadToEnd();
                         string errorLogs = process.StandardError.ReadToEnd();
 
@@ -498,15 +502,20 @@ namespace Render
             }
             finally
             {
-                // Runs on every exit path, so the UI label, the flag and the token source always
-                // return to the idle state and the next click starts a fresh run.
-                _isRunning1 = false;
-                btnFeed.Enabled = true;
-                btnFeed.Text = "Bắt đầu";
-                btnFeed.ForeColor = Color.Black;
+                // Runs on every exit path, so the UI label, the flag and the token source return
+                // to the idle state and the next click starts a fresh run. A run stopped while its
+                // lookup was still running may end after a new Start has made its own token
+                // source; it then leaves the new run's state alone.
+                if (_cancellationTokenSource == null || _cancellationTokenSource.Token == cancellationToken)
+                {
+                    _isRunning1 = false;
+                    btnFeed.Enabled = true;
+                    btnFeed.Text = "Bắt đầu";
+                    btnFeed.ForeColor = Color.Black;
 
-                _cancellationTokenSource?.Dispose();
-                _cancellationTokenSource = null;
+                    _cancellationTokenSource?.Dispose();
+                    _cancellationTokenSource = null;
+                }
             }
         }
         /// <summary>
@@ -731,7 +740,7 @@ namespace Render
                 foreach (var line in linesList)
                 {
                     // There must be at least one key line; an empty queue throws here and the
-                    // catch ends the whole run.
+                    // catch ends the whole run with a message.
                     string api = queueApi.Dequeue();
 
 
@@ -762,9 +771,9 @@ namespace Render
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show("Lỗi: " + ex.Message, "Lỗi", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             btnGetTitle.Enabled = true;
 
@@ -777,8 +786,7 @@ namespace Render
         /// <summary>
         /// Searches each richInput line with the same key rotation as btnGetTitle_Click, up to 50
         /// results per query. listChannels is cleared first so the copy button only sees channels
-        /// from this run. There is no catch here, so one failed search ends the loop and leaves the
-        /// button disabled.
+        /// from this run. One failed search ends the loop with a message, as in btnGetTitle_Click.
         /// </summary>
         private async void btnSearch_Click(object sender, EventArgs e)
         {
@@ -796,16 +804,23 @@ namespace Render
             {
                 queueApi.Enqueue(item);
             }
-            foreach (var line in linesList)
+            try
             {
-                string api = queueApi.Dequeue();
-                var youtubeService = new YouTubeService(new BaseClientService.Initializer()
+                foreach (var line in linesList)
                 {
-                    ApiKey = api,
-                    ApplicationName = this.GetType().ToString()
-                });
-                await SearchAndPrintChannelDetails(youtubeService, line, 50);
-                queueApi.Enqueue(api);
+                    string api = queueApi.Dequeue();
+                    var youtubeService = new YouTubeService(new BaseClientService.Initializer()
+                    {
+                        ApiKey = api,
+                        ApplicationName = this.GetType().ToString()
+                    });
+                    await SearchAndPrintChannelDetails(youtubeService, line, 50);
+                    queueApi.Enqueue(api);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Lỗi: " + ex.Message, "Lỗi", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             btnSearch.Enabled = true;
         }

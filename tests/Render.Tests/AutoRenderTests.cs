@@ -191,6 +191,7 @@ namespace Render.Tests
 
                 Answering(main, DialogResult.Yes, () => Ui.Click(main, "btnStartAutoRender_Click"));
                 Ui.WaitUntil(() => Ui.Get<Button>(main, "btnStartAutoRender").Text == "Bắt đầu", 30);
+                Assert.Equal(4, Directory.GetFiles(output).Length);
                 hosts.Queue("vidB");
                 Thread.Sleep(1500);
                 Assert.Equal("vidB", hosts.Send(hosts.Webhook + "/get_new_video").Split('"')[7]);
@@ -203,12 +204,15 @@ namespace Render.Tests
         // No GPM address: Gemini gives no ranges, so VideoPartGenerator makes the parts
         // ("5:5" seconds: one part of the 4 s video); the upload workers take every .mp4 of the
         // output folder, so the part is not there while ffmpeg writes it; "Huỷ bỏ" during the
-        // render ends ffmpeg and leaves no part in the output folder.
+        // render ends ffmpeg and leaves no part in the output folder. The profile list starts with
+        // a blank line. A webhook answer that is no video is polled again after a pause, and a
+        // stop during that pause still ends the run.
         [Fact]
         public void CancelStopsTheSelectedVideoDuringItsRender() => WithPreset(() =>
         {
             using (var main = Open(""))
             {
+                Ui.Get<RichTextBox>(main, "richProfileAutoRender").Text = "\np1";
                 Ui.Click(main, "btnStartAutoRender_Click");
                 Ui.WaitUntil(() => Ui.Get<Button>(main, "btnStartAutoRender").Text == "Dừng", 60);
                 hosts.Queue("vidA");
@@ -225,8 +229,17 @@ namespace Render.Tests
                 Assert.Equal("1 phần", Cell(main, "vidA", "splitStatus"));
                 Assert.Empty(Directory.GetFiles(output));
                 Assert.DoesNotContain(Process.GetProcessesByName("ffmpeg"), p => { try { return File.ReadAllText($"/proc/{p.Id}/cmdline").Contains("vidA"); } catch { return false; } });
+                for (int i = 0; i < 3; i++)
+                {
+                    hosts.Send(hosts.Webhook + "/queue", "[1]");
+                }
+                Thread.Sleep(1500);
                 Answering(main, DialogResult.Yes, () => Ui.Click(main, "btnStartAutoRender_Click"));
                 Ui.WaitUntil(() => Ui.Get<Button>(main, "btnStartAutoRender").Text == "Bắt đầu", 30);
+                Assert.Contains("Đã dừng tự động hoá", Ui.Get<RichTextBox>(main, "richLogAutoRender").Text);
+                while (hosts.Send(hosts.Webhook + "/get_new_video") != "null")
+                {
+                }
             }
             return 0;
         });

@@ -189,9 +189,12 @@ namespace Render.Tests
         public void GetTitleRotatesTheKeysAndStopsAtTheFirstError() => WithApi(main =>
         {
             // Each channel costs 3 units: k1 (6) serves lines 1 and 3, k2 (3) line 2; line 4 on k2
-            // is refused (quotaExceeded), which ends the run.
-            string output = RunGetTitle(main, "k1\nk2", "UCedge\nUCother\nUCedge\nUCother", 1);
-            Assert.Equal("sixty\nother\nsixty\n", output);
+            // is refused (quotaExceeded), which ends the run with a message.
+            using (Ui.Answer(main, Ui.Reply(DialogResult.OK)))
+            {
+                string output = RunGetTitle(main, "k1\nk2", "UCedge\nUCother\nUCedge\nUCother", 1);
+                Assert.Equal("sixty\nother\nsixty\n", output);
+            }
         }, EdgeData);
 
         [Fact]
