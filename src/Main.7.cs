@@ -1015,7 +1015,7 @@ public partial class Main : System.Windows.Forms.Form
                 }
                 else
                 {
-                    await Task.Delay(TimeSpan.FromSeconds(1));
+                    await Task.Delay(TimeSpan.FromSeconds(1), token);
                 }
             }
             catch (TaskCanceledException)
