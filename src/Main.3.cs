@@ -121,8 +121,7 @@ namespace Render
                 return;
             }
 
-            // Any later failure is swallowed without a message, leaving a partly loaded form with
-            // no sign of where loading stopped.
+            // A later failure shows its message; settings assigned before it stay applied.
             try
             {
                 // Load file XML bằng LINQ to XML
@@ -176,8 +175,9 @@ namespace Render
                     cbbTypeSplit.SelectedIndex = -1;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Lỗi khi load config: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -218,14 +218,15 @@ namespace Render
                 numRenewSubcribe.Value = int.Parse(root.Element("numRenew")?.Value ?? "100");
                 numCheckSubcribe.Value = int.Parse(root.Element("numCheck")?.Value ?? "10");
                 // The port is stored under txtPort but goes into a numeric control. Non-numeric
-                // text aborts the rest silently, leaving numRotationVpn unset.
+                // text aborts the rest with a message, leaving numRotationVpn unset.
                 numPortSubcribe.Value = int.Parse(root.Element("txtPort")?.Value ?? "8000");
                 numRotationVpn.Value = int.Parse(root.Element("numRotationVpn")?.Value ?? "10");
 
 
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Error load subcribe/config.xml: " + ex.Message);
             }
         }
 
@@ -501,11 +502,17 @@ namespace Render
                 // and not inside the background task.
                 string iphoneAddress = "http://" + txtIpPhone.Text + "/upload.json";
                 // The task is discarded, so the catch below only covers starting it. Errors raised
-                // inside the upload before its own try, such as a failed file read, are not seen
-                // here.
+                // inside the upload, such as a failed file read, are logged by the task itself.
                 Task.Run(async () =>
                 {
-                    await UploadFileToVlcLikeFetch(fileSend, iphoneAddress);
+                    try
+                    {
+                        await UploadFileToVlcLikeFetch(fileSend, iphoneAddress);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logs($"❌ Exception: {ex.Message}");
+                    }
                 });
             }
             catch

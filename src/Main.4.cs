@@ -57,11 +57,13 @@ namespace Render
                 var result = MessageBox.Show("Do you want stop subcribe?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
                 {
-                    if (processSubcribes != null && !processSubcribes.HasExited)
+                    if (processSubcribes != null)
                     {
-                        // Kill() ends the process itself (net48 has no tree kill). WaitForExit blocks
-                        // until it is gone, and only then are the field cleared and the caption reset.
-                        processSubcribes.Kill();
+                        // Kill() ends the process itself (net48 has no tree kill); one that exited on
+                        // its own is not killed. WaitForExit blocks until it is gone, and only then
+                        // are the field cleared and the caption reset.
+                        if (!processSubcribes.HasExited)
+                            processSubcribes.Kill();
                         processSubcribes.WaitForExit();
                         processSubcribes = null;
                         btnSubcribe.Text = "Subcribe";

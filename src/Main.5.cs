@@ -372,12 +372,11 @@ namespace Render
                 Thread.Sleep(1);
             };
 
-            // A BackgroundWorker created on the UI thread raises this event on that thread. The
-            // handler does not read e.Error, so it shows the completion status even when DoWork
-            // threw.
+            // A BackgroundWorker created on the UI thread raises this event on that thread. When
+            // DoWork threw, the status shows its message instead of the completion.
             backgroundWorker.RunWorkerCompleted += (s, event_) =>
             {
-                UpdateStatusAdvance("Hoàn thành xem trước");
+                UpdateStatusAdvance(event_.Error != null ? "Lỗi: " + event_.Error.Message : "Hoàn thành xem trước");
             };
 
             backgroundWorker.RunWorkerAsync();

@@ -78,9 +78,9 @@ namespace Render
                                     }
 
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
-
+                                    Logs("Error: " + ex.Message);
                                 }
                             }
                             Thread.Sleep(10000);
@@ -132,9 +132,12 @@ namespace Render
 
                             if (isCancelled) { break; }
                             var fileName = GetFileFolderDownload(idvidInput);
+                            // With no downloaded file, or one that could not be moved, the item is
+                            // skipped instead of cutting and rendering a path that isn't there.
                             if (fileName == "")
                             {
                                 ForceDeleteDirectory(idvidInput);
+                                continue;
                             }
                             else
                             {
@@ -148,9 +151,10 @@ namespace Render
                                     }
 
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
-
+                                    Logs("Error: " + ex.Message);
+                                    continue;
                                 }
                             }
                             if (isCancelled) { break; }
@@ -285,9 +289,9 @@ namespace Render
                 cbbAdvanceBackground.SelectedIndex = 0;
                 cbbAdvanceBackground.AutoCompleteSource = AutoCompleteSource.ListItems;
             }
-            catch
+            catch (Exception ex)
             {
-
+                MessageBox.Show("Lỗi: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void SelectDataChannel()
