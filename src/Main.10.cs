@@ -311,7 +311,7 @@ namespace Render {
 			this.numTitleSpace.Location = new System.Drawing.Point(82, 130);
 			this.numTitleSpace.Margin = new System.Windows.Forms.Padding(2);
 			this.numTitleSpace.Maximum = new decimal(new int[] {
-            MaxLines,
+            500,
             0,
             0,
             0});

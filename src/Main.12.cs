@@ -268,7 +268,7 @@ namespace Render
             this.tabPage10.TabIndex = 9;
             this.tabPage10.Text = "Tìm nguồn";
             this.tabPage10.UseVisualStyleBackColor = true;
-            this.txtPublishRange.Location = new System.Drawing.Point(582, MaxLines);
+            this.txtPublishRange.Location = new System.Drawing.Point(582, 500);
             this.txtPublishRange.Name = "txtPublishRange";
             this.txtPublishRange.Size = new System.Drawing.Size(57, 23);
             this.txtPublishRange.TabIndex = 21;
@@ -432,7 +432,7 @@ namespace Render
             this.label90.Size = new System.Drawing.Size(55, 15);
             this.label90.TabIndex = 43;
             this.label90.Text = "Quốc gia";
-            this.txtCountry.Location = new System.Drawing.Point(TrimLines, 305);
+            this.txtCountry.Location = new System.Drawing.Point(100, 305);
             this.txtCountry.Name = "txtCountry";
             this.txtCountry.Size = new System.Drawing.Size(212, 23);
             this.txtCountry.TabIndex = 42;
@@ -442,7 +442,7 @@ namespace Render
             this.label89.Size = new System.Drawing.Size(41, 15);
             this.label89.TabIndex = 41;
             this.label89.Text = "videos";
-            this.numRotationVpn.Location = new System.Drawing.Point(TrimLines, 351);
+            this.numRotationVpn.Location = new System.Drawing.Point(100, 351);
             this.numRotationVpn.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.numRotationVpn.Minimum = new decimal(new int[] { 20, 0, 0, 0 });
             this.numRotationVpn.Name = "numRotationVpn";
@@ -462,7 +462,7 @@ namespace Render
             this.btnSelectCountry.Text = "Chọn";
             this.btnSelectCountry.UseVisualStyleBackColor = true;
             this.btnSelectCountry.Click += new System.EventHandler(this.btnSelectCountry_Click);
-            this.txtFolderExpress.Location = new System.Drawing.Point(TrimLines, 263);
+            this.txtFolderExpress.Location = new System.Drawing.Point(100, 263);
             this.txtFolderExpress.Name = "txtFolderExpress";
             this.txtFolderExpress.Size = new System.Drawing.Size(298, 23);
             this.txtFolderExpress.TabIndex = 36;
@@ -536,9 +536,9 @@ namespace Render
             this.numPortSubcribe.Size = new System.Drawing.Size(85, 23);
             this.numPortSubcribe.TabIndex = 21;
             this.numPortSubcribe.Value = new decimal(new int[] { 8000, 0, 0, 0 });
-            this.numCheckSubcribe.Location = new System.Drawing.Point(TrimLines, 186);
+            this.numCheckSubcribe.Location = new System.Drawing.Point(100, 186);
             this.numCheckSubcribe.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
-            this.numCheckSubcribe.Minimum = new decimal(new int[] { TrimLines, 0, 0, 0 });
+            this.numCheckSubcribe.Minimum = new decimal(new int[] { 100, 0, 0, 0 });
             this.numCheckSubcribe.Name = "numCheckSubcribe";
             this.numCheckSubcribe.Size = new System.Drawing.Size(58, 23);
             this.numCheckSubcribe.TabIndex = 19;
@@ -549,7 +549,7 @@ namespace Render
             this.label81.Size = new System.Drawing.Size(51, 15);
             this.label81.TabIndex = 18;
             this.label81.Text = "Kiểm tra";
-            this.numRenewSubcribe.Location = new System.Drawing.Point(TrimLines, 146);
+            this.numRenewSubcribe.Location = new System.Drawing.Point(100, 146);
             this.numRenewSubcribe.Maximum = new decimal(new int[] { 1000, 0, 0, 0 });
             this.numRenewSubcribe.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
             this.numRenewSubcribe.Name = "numRenewSubcribe";
@@ -562,7 +562,7 @@ namespace Render
             this.label80.Size = new System.Drawing.Size(54, 15);
             this.label80.TabIndex = 16;
             this.label80.Text = "Làm mới";
-            this.txtWebhook.Location = new System.Drawing.Point(TrimLines, 223);
+            this.txtWebhook.Location = new System.Drawing.Point(100, 223);
             this.txtWebhook.Name = "txtWebhook";
             this.txtWebhook.Size = new System.Drawing.Size(298, 23);
             this.txtWebhook.TabIndex = 15;
@@ -588,7 +588,7 @@ namespace Render
             this.label77.Size = new System.Drawing.Size(39, 15);
             this.label77.TabIndex = 10;
             this.label77.Text = "Cổng ";
-            this.txtGroupTele.Location = new System.Drawing.Point(TrimLines, 95);
+            this.txtGroupTele.Location = new System.Drawing.Point(100, 95);
             this.txtGroupTele.Name = "txtGroupTele";
             this.txtGroupTele.Size = new System.Drawing.Size(298, 23);
             this.txtGroupTele.TabIndex = 9;
@@ -598,7 +598,7 @@ namespace Render
             this.label76.Size = new System.Drawing.Size(47, 15);
             this.label76.TabIndex = 8;
             this.label76.Text = "ID kênh";
-            this.txtTele.Location = new System.Drawing.Point(TrimLines, 57);
+            this.txtTele.Location = new System.Drawing.Point(100, 57);
             this.txtTele.Name = "txtTele";
             this.txtTele.Size = new System.Drawing.Size(298, 23);
             this.txtTele.TabIndex = 7;
@@ -608,7 +608,7 @@ namespace Render
             this.label75.Size = new System.Drawing.Size(55, 15);
             this.label75.TabIndex = 6;
             this.label75.Text = "Telegram";
-            this.txtTokenYoutubeV3.Location = new System.Drawing.Point(TrimLines, 18);
+            this.txtTokenYoutubeV3.Location = new System.Drawing.Point(100, 18);
             this.txtTokenYoutubeV3.Name = "txtTokenYoutubeV3";
             this.txtTokenYoutubeV3.Size = new System.Drawing.Size(298, 23);
             this.txtTokenYoutubeV3.TabIndex = 5;

@@ -253,7 +253,7 @@ namespace Render
             // 
             this.numSpacingTitle.Location = new System.Drawing.Point(81, 141);
             this.numSpacingTitle.Margin = new System.Windows.Forms.Padding(2);
-            this.numSpacingTitle.Maximum = new decimal(new int[] { MaxLines, 0, 0, 0 });
+            this.numSpacingTitle.Maximum = new decimal(new int[] { 500, 0, 0, 0 });
             this.numSpacingTitle.Minimum = new decimal(new int[] { 10, 0, 0, 0 });
             this.numSpacingTitle.Name = "numSpacingTitle";
             this.numSpacingTitle.Size = new System.Drawing.Size(51, 23);
@@ -851,7 +851,7 @@ namespace Render
             // label20
             // 
             this.label20.AutoSize = true;
-            this.label20.Location = new System.Drawing.Point(706, TrimLines);
+            this.label20.Location = new System.Drawing.Point(706, 100);
             this.label20.Margin = new System.Windows.Forms.Padding(1, 0, 1, 0);
             this.label20.Name = "label20";
             this.label20.Size = new System.Drawing.Size(50, 15);
@@ -926,7 +926,7 @@ namespace Render
             // label11
             // 
             this.label11.AutoSize = true;
-            this.label11.Location = new System.Drawing.Point(484, TrimLines);
+            this.label11.Location = new System.Drawing.Point(484, 100);
             this.label11.Margin = new System.Windows.Forms.Padding(1, 0, 1, 0);
             this.label11.Name = "label11";
             this.label11.Size = new System.Drawing.Size(96, 15);

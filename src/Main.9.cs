@@ -723,7 +723,7 @@ namespace Render
             // 
             // btnDeleteConfig
             // 
-            btnDeleteConfig.Location = new Point(331, TrimLines);
+            btnDeleteConfig.Location = new Point(331, 100);
             btnDeleteConfig.Margin = new Padding(1);
             btnDeleteConfig.Name = "btnDeleteConfig";
             btnDeleteConfig.Size = new Size(56, 22);
@@ -744,7 +744,7 @@ namespace Render
             // 
             // btnCreateConfig
             // 
-            btnCreateConfig.Location = new Point(189, TrimLines);
+            btnCreateConfig.Location = new Point(189, 100);
             btnCreateConfig.Margin = new Padding(1);
             btnCreateConfig.Name = "btnCreateConfig";
             btnCreateConfig.Size = new Size(66, 22);
@@ -801,7 +801,7 @@ namespace Render
             // 
             // btnSaveRenderConfig
             // 
-            btnSaveRenderConfig.Location = new Point(264, TrimLines);
+            btnSaveRenderConfig.Location = new Point(264, 100);
             btnSaveRenderConfig.Margin = new Padding(1);
             btnSaveRenderConfig.Name = "btnSaveRenderConfig";
             btnSaveRenderConfig.Size = new Size(58, 22);
@@ -865,7 +865,7 @@ namespace Render
             // 
             // txtScaleVideo
             // 
-            txtScaleVideo.Location = new Point(286, TrimLines);
+            txtScaleVideo.Location = new Point(286, 100);
             txtScaleVideo.Margin = new Padding(1);
             txtScaleVideo.Name = "txtScaleVideo";
             txtScaleVideo.Size = new Size(95, 23);
@@ -905,7 +905,7 @@ namespace Render
             // 
             // txtCropVideo
             // 
-            txtCropVideo.Location = new Point(112, TrimLines);
+            txtCropVideo.Location = new Point(112, 100);
             txtCropVideo.Margin = new Padding(1);
             txtCropVideo.Name = "txtCropVideo";
             txtCropVideo.Size = new Size(73, 23);
