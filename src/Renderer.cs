@@ -32,11 +32,8 @@ namespace Render
         {
             GL.Clear(ClearBufferMask.ColorBufferBit);
 
-            VertexBatch vertexBatch;
-
-            foreach (var vertexBatchInfo in _vertexBatchInfos.Values)
+            foreach (var vertexBatch in _vertexBatchInfos.Values)
             {
-                vertexBatch = vertexBatchInfo;
                 GL.BindTexture(TextureTarget.Texture2D, vertexBatch.TexId);
                 GL.BindVertexArray(vertexBatch.VaoId);
 

@@ -27,9 +27,9 @@ namespace Render.Libs
             int titleSpacing, int titlePosition, int titleCharsPerLine, int logoFontSize, string logoVisible, string logoMinMax,
             int logoCopies, int logoOpacity, Color logoColor, string scale)
         {
-            input = input.Replace('\\', Path.DirectorySeparatorChar);
-            outputFolder = outputFolder.Replace('\\', Path.DirectorySeparatorChar);
-            string font = File.Exists(fontPath.Replace('\\', Path.DirectorySeparatorChar)) ? "fontfile=" + FilterPath(fontPath) + ":" : "";
+            input = Norm(input);
+            outputFolder = Norm(outputFolder);
+            string font = File.Exists(Norm(fontPath)) ? "fontfile=" + FilterPath(fontPath) + ":" : "";
             string name = Path.GetFileNameWithoutExtension(input);
             string titleFolder = Path.Combine(Path.GetDirectoryName(input), "title");
             Directory.CreateDirectory(titleFolder);

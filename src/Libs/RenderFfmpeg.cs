@@ -82,9 +82,9 @@ namespace Render.Libs
         // Windows paths from the callers ("folder\\file") made usable where the separator is '/'.
         private static string Norm(string path) => path.Replace('\\', Path.DirectorySeparatorChar);
 
-        private static string F(double value) => value.ToString("0.###", CultureInfo.InvariantCulture);
+        private static string FormatNumber(double value) => value.ToString("0.###", CultureInfo.InvariantCulture);
 
-        private static int N(string value) => (int)decimal.Parse(value);
+        private static int ParseInt(string value) => (int)decimal.Parse(value);
 
         // One value of ffprobe for the file ("" when it can't be read), e.g. the format's duration.
         private static string Probe(string file, string entries)
@@ -114,7 +114,7 @@ namespace Render.Libs
 
         private int Cut(string file, double start, double end, string output)
         {
-            return RunProcess("ffmpeg", $"-y -ss {F(start)} -i \"{file}\" -t {F(end - start)} -c:v libx264 -preset veryfast -c:a aac \"{output}\"");
+            return RunProcess("ffmpeg", $"-y -ss {FormatNumber(start)} -i \"{file}\" -t {FormatNumber(end - start)} -c:v libx264 -preset veryfast -c:a aac \"{output}\"");
         }
 
         // Downloads the video at url with yt-dlp.exe (beside the program, the one that "-U stable" updates)
@@ -192,7 +192,7 @@ namespace Render.Libs
             {
                 if (ranges.Count > 0)
                 {
-                    string inputs = string.Concat(ranges.Select(r => $"-ss {F(r.start)} -t {F(r.end - r.start)} -i \"{file}\" "));
+                    string inputs = string.Concat(ranges.Select(r => $"-ss {FormatNumber(r.start)} -t {FormatNumber(r.end - r.start)} -i \"{file}\" "));
                     string streams = string.Concat(ranges.Select((r, i) => $"[{i}:v][{i}:a]"));
                     RunProcess("ffmpeg", $"-y {inputs}-filter_complex \"{streams}concat=n={ranges.Count}:v=1:a=1[v][a]\" -map [v] -map [a] -c:v libx264 -preset veryfast -c:a aac \"{PartPath(file, 1)}\"");
                 }
@@ -219,21 +219,21 @@ namespace Render.Libs
             input = Norm(input);
             output = output == "" ? Path.Combine(Path.GetDirectoryName(input), "rended", Path.GetFileNameWithoutExtension(input) + ".png") : Norm(output);
             Directory.CreateDirectory(Path.GetDirectoryName(output));
-            using (var bitmap = new Bitmap(1080, 1920))
+            using (var bitmap = new Bitmap(CanvasWidth, CanvasHeight))
             using (var graphics = Graphics.FromImage(bitmap))
             {
                 graphics.SmoothingMode = SmoothingMode.AntiAlias;
                 graphics.Clear(background);
-                int y = N(titlePosition);
-                foreach (string textLine in WrapText(title, N(split)))
+                int y = ParseInt(titlePosition);
+                foreach (string textLine in WrapText(title, ParseInt(split)))
                 {
-                    DrawText(graphics, textLine, titleFont, N(titleSize), titleColor, N(titleBorderWidth), titleBorderColor, y, null, 0);
-                    y += N(titleSize) + N(titleSpace);
+                    DrawText(graphics, textLine, titleFont, ParseInt(titleSize), titleColor, ParseInt(titleBorderWidth), titleBorderColor, y, null, 0);
+                    y += ParseInt(titleSize) + ParseInt(titleSpace);
                 }
                 if (!hidePart && partName != "")
                 {
-                    DrawText(graphics, partName, partFont, N(partSize), partColor, N(partBorderWidth), partBorderColor, N(partPosition),
-                        hideBox ? (Color?)null : partBoxColor, N(boxWidth));
+                    DrawText(graphics, partName, partFont, ParseInt(partSize), partColor, ParseInt(partBorderWidth), partBorderColor, ParseInt(partPosition),
+                        hideBox ? (Color?)null : partBoxColor, ParseInt(boxWidth));
                 }
                 bitmap.Save(output, ImageFormat.Png);
             }
@@ -282,7 +282,7 @@ namespace Render.Libs
                 RectangleF bounds = path.GetBounds();
                 using (var move = new Matrix())
                 {
-                    move.Translate((1080 - bounds.Width) / 2 - bounds.X, 0);
+                    move.Translate((CanvasWidth - bounds.Width) / 2 - bounds.X, 0);
                     path.Transform(move);
                 }
                 bounds = path.GetBounds();
@@ -336,7 +336,7 @@ namespace Render.Libs
             }
             Directory.CreateDirectory(outputFolder);
             Directory.CreateDirectory(rended);
-            string rate = F(double.Parse(speed));
+            string rate = FormatNumber(double.Parse(speed));
             string frames = fps != "0" ? fps : Probe(input, "-select_streams v:0 -show_entries stream=r_frame_rate");
             string filter = (crop != "" ? $"crop={crop}," : "") + $"scale={(scale != "" ? scale : "1080:-2")},setpts=PTS/{rate}";
             for (int i = 0; i < parts.Count; i++)

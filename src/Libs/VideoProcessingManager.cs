@@ -37,14 +37,14 @@ namespace Render.Libs
         // ranges; ignore is the seconds skipped at the start of the video; clearWork deletes the
         // video's work folder (download and cut parts) when it is done.
         public VideoProcessingManager(RichTextBox highlightRules, RichTextBox logs, DataGridView grid, string portGpm,
-            string outputFolder, bool clearOutput, Queue<string> cookies, string timeDelay, string ignore, Label lbDownload)
+            string outputFolder, bool clearWork, Queue<string> cookies, string timeDelay, string ignore, Label lbDownload)
         {
             this.highlightRules = highlightRules;
             this.logs = logs;
             this.grid = grid;
             this.portGpm = portGpm;
             this.outputFolder = outputFolder;
-            this.clearWork = clearOutput;
+            this.clearWork = clearWork;
             this.cookies = cookies;
             this.timeDelay = timeDelay;
             this.ignore = int.Parse(ignore);
