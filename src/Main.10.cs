@@ -741,7 +741,7 @@ namespace Render {
 			this.btnAdvanceExit.TabIndex = 34;
 			this.btnAdvanceExit.Text = "Thoát";
 			this.btnAdvanceExit.UseVisualStyleBackColor = true;
-			this.btnAdvanceExit.Click += new System.EventHandler(this.btnAdvanceExit_ClickAsync);
+			this.btnAdvanceExit.Click += new System.EventHandler(this.btnAdvanceExit_Click);
 			// 
 			// groupBox8
 			// 

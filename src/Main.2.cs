@@ -280,7 +280,7 @@ namespace Render
             string ConfigPath = Path.Combine(folderApp, "Config", nameConfig);
             // A missing preset shows a message and returns before any control is touched, so the
             // form keeps its current values.
-            if (File.Exists(ConfigPath) == false) { MessageBox.Show("Error load " + nameConfig); return; }
+            if (!File.Exists(ConfigPath)) { MessageBox.Show("Error load " + nameConfig); return; }
             // XElement.Load throws on a file that is not well-formed XML. There is no catch in
             // this method, so the exception reaches the caller.
             XElement config = XElement.Load(ConfigPath);

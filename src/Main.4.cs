@@ -110,7 +110,7 @@ namespace Render
             // followed by Take(topN) keeps the peaks, and the second OrderBy puts them back in
             // time order. Example: for a 600 s video, point (500, 3) maps to 300 s and comes out
             // as "00:05:00" with intensity 3.
-            var result = points
+            return points
                 .Where(p => p.X >= 0 && p.X <= 1000)
                 .Select(p => (Time: p.X / 1000.0 * videoDurationSeconds, Intensity: p.Y))
                 .OrderBy(p => p.Intensity)
@@ -121,7 +121,6 @@ namespace Render
                     Intensity: Math.Round(p.Intensity, 2)
                 ))
                 .ToList();
-            return result;
         }
 
         /// <summary>
@@ -292,14 +291,12 @@ namespace Render
                         {
                             return;
                         }
-                        {
-                            currentVideoSplit++;
-                            lbStatusAutoSplit.Invoke(new Action(() => lbStatusAutoSplit.Text = $"Running: {currentVideoSplit}/{totalVideoSplit}"));
-                            // Videos are handled one at a time, with output going to richVideoOut.
-                            // The three numeric settings are passed as ints. With five videos, the
-                            // third shows "Running: 3/5".
-                            splitAuto.GetSplitInfo(video, richVideoOut, cbbTypeSplit.Text, txtDurationSplit.Text, int.Parse(numSplitAuto.Value.ToString()), int.Parse(numCutForward.Value.ToString()), int.Parse(numIgnore.Value.ToString()));
-                        }
+                        currentVideoSplit++;
+                        lbStatusAutoSplit.Invoke(new Action(() => lbStatusAutoSplit.Text = $"Running: {currentVideoSplit}/{totalVideoSplit}"));
+                        // Videos are handled one at a time, with output going to richVideoOut.
+                        // The three numeric settings are passed as ints. With five videos, the
+                        // third shows "Running: 3/5".
+                        splitAuto.GetSplitInfo(video, richVideoOut, cbbTypeSplit.Text, txtDurationSplit.Text, int.Parse(numSplitAuto.Value.ToString()), int.Parse(numCutForward.Value.ToString()), int.Parse(numIgnore.Value.ToString()));
                         // There is a one-second pause between videos and another before the
                         // session is closed.
                         Thread.Sleep(1000);
@@ -406,8 +403,7 @@ namespace Render
                     }
                     else
                     {
-                        Color defaultBackColor = dgvProfile.DefaultCellStyle.BackColor;
-                        dgvProfile.Rows[rowIndex].DefaultCellStyle.BackColor = defaultBackColor;
+                        dgvProfile.Rows[rowIndex].DefaultCellStyle.BackColor = dgvProfile.DefaultCellStyle.BackColor;
                         dgvProfile.Rows[rowIndex].DefaultCellStyle.ForeColor = Color.Black;
                     }
 
@@ -481,46 +477,43 @@ namespace Render
             if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
             {
                 var cellValue = dgvProfile.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-                var columnIndex = e.ColumnIndex;
-                var columnName = dgvProfile.Columns[columnIndex].Name; // Lấy tên cột
+                var columnName = dgvProfile.Columns[e.ColumnIndex].Name; // Lấy tên cột
 
                 // The username is appended to the TikTok profile address.
                 if (columnName == "username_tiktok")
                 {
+                    var worker = new BackgroundWorker();
+                    worker.DoWork += (s, e1) =>
                     {
-                        var worker = new BackgroundWorker();
-                        worker.DoWork += (s, e1) =>
-                        {
 
-                            var row = dgvProfile.Rows[e.RowIndex];
-                            var userTiktok = row.Cells["username_tiktok"].Value.ToString();
-                            if (!string.IsNullOrEmpty(userTiktok))
+                        var row = dgvProfile.Rows[e.RowIndex];
+                        var userTiktok = row.Cells["username_tiktok"].Value.ToString();
+                        if (!string.IsNullOrEmpty(userTiktok))
+                        {
+                            //Mở Link User tiktok
+                            string link = $"https://www.tiktok.com/@" + userTiktok;
+                            try
                             {
-                                //Mở Link User tiktok
-                                string link = $"https://www.tiktok.com/@" + userTiktok;
-                                try
+                                // UseShellExecute lets the OS open the URL in the default
+                                // browser. In .NET it defaults to false, and starting a URL
+                                // without it fails. Any error is dropped.
+                                var psi = new ProcessStartInfo(link)
                                 {
-                                    // UseShellExecute lets the OS open the URL in the default
-                                    // browser. In .NET it defaults to false, and starting a URL
-                                    // without it fails. Any error is dropped.
-                                    var psi = new ProcessStartInfo(link)
-                                    {
-                                        UseShellExecute = true
-                                    };
-                                    Process.Start(psi);
-                                }
-                                catch (Exception ex)
-                                {
-                                }
+                                    UseShellExecute = true
+                                };
+                                Process.Start(psi);
                             }
-                        };
-                        worker.RunWorkerCompleted += (s, e1) =>
-                        {
+                            catch (Exception ex)
+                            {
+                            }
+                        }
+                    };
+                    worker.RunWorkerCompleted += (s, e1) =>
+                    {
 
-                        };
+                    };
 
-                        worker.RunWorkerAsync();
-                    }
+                    worker.RunWorkerAsync();
                 }
                 else if (columnName == "link_tiktok")
                 {

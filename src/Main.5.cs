@@ -115,8 +115,7 @@ namespace Render
                             // status reports that same number.
                             Interlocked.Increment(ref count);
                             UpdateStatusAdvance($"Đang xuất ({count}/{total_item})");
-                            string startupPath = Application.StartupPath;
-                            string fontPath = Path.Combine(startupPath, "fonts", cbbAdvanceTitleFont.Text);
+                            string fontPath = Path.Combine(Application.StartupPath, "fonts", cbbAdvanceTitleFont.Text);
                             // The arguments are read from the form controls on the worker thread
                             // when the task runs, not captured when the button was clicked. The
                             // boolean false is the only argument that differs from the preview
@@ -139,7 +138,7 @@ namespace Render
                                       false,
                                       fontPath, (int)numAdvanceTitleSize.Value,
                                       panelAdvanceTitle.BackColor,
-                                      panelAdvanceBorderTitle.BackColor, (int)numAdvanceTitleOutline.Value, txtAdvanceTitle.Text.ToString(),
+                                      panelAdvanceBorderTitle.BackColor, (int)numAdvanceTitleOutline.Value, txtAdvanceTitle.Text,
                                       numAdvanceZoomTimeIn.Value.ToString(), (int)numSpacingTitle.Value, (int)numPositionTitle.Value, (int)numTextSplitTitle.Value, (int)numFontSizeLogo.Value, txtVisibleLogo.Text, txtMinMaxLogo.Text, (int)numCloneLogo.Value, (int)numOpacityLogo.Value, panelColorLogo.BackColor,txtAdvanceScale.Text);
                         }
                         catch (OperationCanceledException)
@@ -323,7 +322,7 @@ namespace Render
                 richAdvanceLogs.Text = "Error StartJob: " + ex.Message;
             }
         }
-        private void btnAdvanceExit_ClickAsync(object sender, EventArgs e)
+        private void btnAdvanceExit_Click(object sender, EventArgs e)
         {
             // The application exits only if the user answers Yes. Any other answer leaves the form
             // open.
@@ -347,8 +346,7 @@ namespace Render
                 RenderFfmpeg renderVideo = new RenderFfmpeg(richAdvanceLogs,runningProcessesAdvance,()=>isCancelledAdvance);
                 // HelperCommon.GetRandomFile chooses the single input file for the preview.
                 string randomFile = HelperCommon.GetRandomFile(txtAdvanceInput.Text);
-                string path_app = Application.StartupPath;
-                string fontPath = path_app + "\\fonts\\" + cbbAdvanceTitleFont.Text;
+                string fontPath = Application.StartupPath + "\\fonts\\" + cbbAdvanceTitleFont.Text;
                 UpdateStatusAdvance("Đang xem trước");
                 // The boolean argument is true here and false in both full-render paths.
                 renderVideo.RenderVideoAdvance(randomFile, txtAdvanceInput.Text + "\\preview",
@@ -367,7 +365,7 @@ namespace Render
                                       numAdvanceSpeed.Value.ToString(),
                                       cbbAdvanceBackground.Text,
                                       true,
-                                      fontPath, (int)numAdvanceTitleSize.Value, panelAdvanceTitle.BackColor, panelAdvanceBorderTitle.BackColor, (int)numAdvanceTitleOutline.Value, txtAdvanceTitle.Text.ToString(), numAdvanceZoomTimeIn.Value.ToString(), (int)numSpacingTitle.Value, (int)numPositionTitle.Value,
+                                      fontPath, (int)numAdvanceTitleSize.Value, panelAdvanceTitle.BackColor, panelAdvanceBorderTitle.BackColor, (int)numAdvanceTitleOutline.Value, txtAdvanceTitle.Text, numAdvanceZoomTimeIn.Value.ToString(), (int)numSpacingTitle.Value, (int)numPositionTitle.Value,
                                       (int)numTextSplitTitle.Value, (int)numFontSizeLogo.Value, txtVisibleLogo.Text, txtMinMaxLogo.Text, (int)numCloneLogo.Value, (int)numOpacityLogo.Value, panelColorLogo.BackColor, txtAdvanceScale.Text);
                 Thread.Sleep(1);
             };
@@ -520,7 +518,7 @@ namespace Render
                                    false,
                                    fontPath, (int)numAdvanceTitleSize.Value,
                                    panelAdvanceTitle.BackColor,
-                                   panelAdvanceBorderTitle.BackColor, (int)numAdvanceTitleOutline.Value, txtAdvanceTitle.Text.ToString(),
+                                   panelAdvanceBorderTitle.BackColor, (int)numAdvanceTitleOutline.Value, txtAdvanceTitle.Text,
                                    numAdvanceZoomTimeIn.Value.ToString(), (int)numSpacingTitle.Value, (int)numPositionTitle.Value, (int)numTextSplitTitle.Value, (int)numFontSizeLogo.Value, txtVisibleLogo.Text, txtMinMaxLogo.Text, (int)numCloneLogo.Value, (int)numOpacityLogo.Value, panelColorLogo.BackColor,txtAdvanceScale.Text);
                                 }
                                 catch (Exception ex)
@@ -622,12 +620,12 @@ namespace Render
                     string folderPath = txtFolderVideo.Text + "\\" + valueItem + "\\render";
                     // Lấy các file mp4 đầu tiên và chuyển đi
                     List<string> topFiles = HelperCommon.GetTopMp4Files(folderPath, int.Parse(txtLimitFiles.Text));
-                    foreach (string folder in topFiles)
+                    foreach (string file in topFiles)
                     {
                         string channelFolder = txtNameMoveFolder.Text;
                         string folderToMoveDest = txtFolderMobile.Text + "\\" + channelFolder;
                         // The rename runs only when MoveFileKeepName returns a non-null path.
-                        string? keepnamePath = HelperCommon.MoveFileKeepName(folder, folderToMoveDest);
+                        string? keepnamePath = HelperCommon.MoveFileKeepName(file, folderToMoveDest);
                         if (keepnamePath != null)
                         {
                             string fileNameNoExtension = Path.GetFileNameWithoutExtension(keepnamePath);

@@ -83,9 +83,8 @@ namespace Render
 
 
             // For example, a:b?c becomes abc.
-            string output = input.Replace("'", "").Replace("\"", "").Replace("\\", "").Replace("/", "").Replace("?", "")
+            return input.Replace("'", "").Replace("\"", "").Replace("\\", "").Replace("/", "").Replace("?", "")
                 .Replace("*", "").Replace(">", "").Replace("<", "").Replace("|", "").Replace(":", "");
-            return output;
         }
     }
 }

@@ -932,11 +932,7 @@ public partial class Main : System.Windows.Forms.Form
     {
         try
         {
-            if (!_isRunning)
-            {
-
-            }
-            else
+            if (_isRunning)
             {
                 _isRunning = false;
 
@@ -959,7 +955,7 @@ public partial class Main : System.Windows.Forms.Form
 
     private async Task ProcessRequestAsync()
     {
-        foreach (var requestId in _requestQueue.GetConsumingEnumerable())
+        foreach (var video in _requestQueue.GetConsumingEnumerable())
         {
             // Each request first takes a semaphore slot and a profile id, so at most numThreads
             // videos render at once, each with its own borrowed profile.
@@ -969,22 +965,22 @@ public partial class Main : System.Windows.Forms.Form
             try
             {
                 // Xử lý từng yêu cầu đồng bộ trong mỗi task
-                if (!VideoIdExists(dgvAutoRender, requestId.IdVideo))
+                if (!VideoIdExists(dgvAutoRender, video.IdVideo))
                 {
-                    if (!videoProcessed.Contains(requestId.IdVideo))
+                    if (!videoProcessed.Contains(video.IdVideo))
                     {
-                        videoProcessed.Add(requestId.IdVideo);
-                        AddRow(dgvAutoRender, requestId);
+                        videoProcessed.Add(video.IdVideo);
+                        AddRow(dgvAutoRender, video);
                         // The shared clipboardMutex is handed to every render so clipboard use is
                         // serialised across the parallel workers.
-                        await _manager.StartProcessingAsync(requestId, profileId, clipboardMutex);
+                        await _manager.StartProcessingAsync(video, profileId, clipboardMutex);
                     }
                 }
             }
             catch (Exception ex)
             {
                 // log lỗi
-                LogsAutoRender($"Lỗi khi xử lý video {requestId.IdVideo}: {ex.Message}");
+                LogsAutoRender($"Lỗi khi xử lý video {video.IdVideo}: {ex.Message}");
             }
             finally
             {

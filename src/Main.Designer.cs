@@ -158,7 +158,6 @@ namespace Render
                                 }
                             }
                             if (isCancelled) { break; }
-                            if (isCancelled) { break; }
                             if (idvidd.Contains("|"))
                             {
                                 renderVideo.CutMergeVideo(txtInputRender.Text + "\\" + fileName, idvidd);
@@ -474,7 +473,7 @@ ORDER BY
                 });
                 while (true)
                 {
-                    Thread.Sleep(TrimLines);
+                    Thread.Sleep(100);
                 }
             });
             redisThread.IsBackground = true;

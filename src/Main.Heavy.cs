@@ -1,10 +1,8 @@
 /*
  * Runs the form's background media work: static blocking queues and a shared HttpClient serve
- * request processing, and two wrappers start the processing and polling loops.
- * ProgressStreamContent streams a file into an HTTP body in chunks and reports cumulative bytes to
- * a callback. TestFromFullListPathAsync pages through a playlist, fetches video details, keeps
- * only complete records and then filters them by length and age. Send picks an upload endpoint
- * from a setting and uploads the first grid row's file on a separate thread.
+ * request processing, and a wrapper starts the polling loop. ProgressStreamContent streams a file
+ * into an HTTP body in chunks and reports cumulative bytes to a callback. VideoDetails pairs an API
+ * video with values parsed once.
  */
 using System;
 using System.Collections.Concurrent;

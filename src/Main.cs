@@ -114,7 +114,7 @@ namespace Render
         /// until one of them calls Release.
         /// </summary>
         private SemaphoreSlim _profileSemaphore = new SemaphoreSlim(10);
-        private bool _isRunning1 = false;
+        private bool _isFeedRunning = false;
         private List<string> listChannels = new List<string>();
         /// <summary>
         /// Null until a run creates one, so cancel and dispose code must handle null.

@@ -4,7 +4,7 @@
  * VideoInfo to _requestQueue. A stats pass scrapes public pages for each grid row and writes the
  * counts to SQLite. Other handlers find recent long upload titles or channels by rotating API
  * keys, update yt-dlp, and start or stop an external receiver process. The shared state is a set
- * of run flags (_isRunning1, _isProcessRunning), _cancellationTokenSource and _externalProcess,
+ * of run flags (_isFeedRunning, _isProcessRunning), _cancellationTokenSource and _externalProcess,
  * which tie each start click to its matching stop click.
  */
 using System.Windows.Forms;
@@ -84,8 +84,7 @@ namespace Render
                             // Property names in the JSON must match VideoInfo exactly, because
                             // JsonSerializer is case-sensitive with its default options; an
                             // unmatched field stays at its default.
-                            var video = System.Text.Json.JsonSerializer.Deserialize<VideoInfo>(jsonString);
-                            return video;
+                            return System.Text.Json.JsonSerializer.Deserialize<VideoInfo>(jsonString);
                         }
                     }
                     else if (response.StatusCode == System.Net.HttpStatusCode.NotFound)
@@ -179,8 +178,7 @@ namespace Render
 
                         // Only stdout is shown on success; stderr is read but dropped unless the
                         // run timed out.
-                        string finalLogs = outputLogs ?? "";
-                        return finalLogs;
+                        return outputLogs ?? "";
                     }
                 }
                 catch (Exception ex)
@@ -432,17 +430,17 @@ namespace Render
         /// </summary>
         private async void btnFeed_Click(object sender, EventArgs e)
         {
-            if (_isRunning1)
+            if (_isFeedRunning)
             {
                 if (_cancellationTokenSource != null)
                 {
                     _cancellationTokenSource.Cancel();
                 }
-                _isRunning1 = false;
+                _isFeedRunning = false;
                 return;
             }
 
-            _isRunning1 = true;
+            _isFeedRunning = true;
             btnFeed.Text = "Dừng";
             btnFeed.ForeColor = Color.Red;
             _cancellationTokenSource = new CancellationTokenSource();
@@ -450,7 +448,7 @@ namespace Render
 
             try
             {
-                while (_isRunning1 && !cancellationToken.IsCancellationRequested)
+                while (_isFeedRunning && !cancellationToken.IsCancellationRequested)
                 {
                     string line = null;
                     try
@@ -459,7 +457,7 @@ namespace Render
                     }
                     catch (Exception)
                     {
-                        _isRunning1 = false;
+                        _isFeedRunning = false;
                         break;
                     }
 
@@ -467,7 +465,7 @@ namespace Render
                     // button.
                     if (string.IsNullOrEmpty(line))
                     {
-                        _isRunning1 = false;
+                        _isFeedRunning = false;
                         break;
                     }
 
@@ -480,7 +478,7 @@ namespace Render
                     // instead of looping with no delay.
                     if (!int.TryParse(txtTimeLoop.Text, out int delayMinutes) || delayMinutes <= 0)
                     {
-                        _isRunning1 = false;
+                        _isFeedRunning = false;
                         break;
                     }
 
@@ -490,12 +488,12 @@ namespace Render
                     }
                     catch (TaskCanceledException)
                     {
-                        _isRunning1 = false;
+                        _isFeedRunning = false;
                         break;
                     }
                     catch (OperationCanceledException)
                     {
-                        _isRunning1 = false;
+                        _isFeedRunning = false;
                         break;
                     }
                 }
@@ -508,7 +506,7 @@ namespace Render
                 // source; it then leaves the new run's state alone.
                 if (_cancellationTokenSource == null || _cancellationTokenSource.Token == cancellationToken)
                 {
-                    _isRunning1 = false;
+                    _isFeedRunning = false;
                     btnFeed.Enabled = true;
                     btnFeed.Text = "Bắt đầu";
                     btnFeed.ForeColor = Color.Black;
@@ -563,7 +561,7 @@ namespace Render
                     // text; no time-zone conversion is done.
                     string datePublish = today.ToString("yyyy-MM-dd HH:mm:ss") + "+07:00";
 
-                    VideoInfo video1 = new VideoInfo()
+                    VideoInfo videoInfo = new VideoInfo()
                     {
                         ChannelTiktok = channelTiktok,
                         IdVideo = videoId,
@@ -578,7 +576,7 @@ namespace Render
                         Ignore = "0",
                         IpMobile = ipMobile
                     };
-                    _requestQueue.Add(video1);
+                    _requestQueue.Add(videoInfo);
                 }
             }
             catch (Exception)
@@ -644,7 +642,7 @@ namespace Render
         /// playlist items, and one batch video lookup for durations. An unknown channel or an empty
         /// playlist gives an empty list.
         /// </summary>
-        public async Task<List<string>> GetFourRecentLongVideoTitles(string channelId, YouTubeService youtubeService, int requiredVideoCount = 4, int minDurationSeconds = 60)
+        public async Task<List<string>> GetRecentLongVideoTitles(string channelId, YouTubeService youtubeService, int requiredVideoCount = 4, int minDurationSeconds = 60)
         {
 
 
@@ -719,10 +717,8 @@ namespace Render
         private async void btnGetTitle_Click(object sender, EventArgs e)
         {
             btnGetTitle.Enabled = false;
-            var linesArray = richInput.Lines;
             var linesList = richInput.Lines.ToList();
 
-            var linesArrayApi = richApi.Lines;
             var linesListApi = richApi.Lines.ToList();
             var queueApi = new Queue<string>();
 
@@ -752,7 +748,7 @@ namespace Render
 
                     // The count comes from the numGetTitle control and the minimum length is fixed
                     // at 60 seconds.
-                    var result = await GetFourRecentLongVideoTitles(line, youtubeService, int.Parse(numGetTitle.Value.ToString()), 60);
+                    var result = await GetRecentLongVideoTitles(line, youtubeService, int.Parse(numGetTitle.Value.ToString()), 60);
 
                     foreach (var item in result)
                     {
@@ -793,10 +789,8 @@ namespace Render
             listChannels.Clear();
             btnSearch.Enabled = false;
 
-            var linesArray = richInput.Lines;
             var linesList = richInput.Lines.ToList();
 
-            var linesArrayApi = richApi.Lines;
             var linesListApi = richApi.Lines.ToList();
             var queueApi = new Queue<string>();
 
@@ -967,19 +961,17 @@ namespace Render
 
             try
             {
-                {
-                    // Async reading is cancelled first so no more output events arrive while the
-                    // process is being shut down.
-                    process.CancelOutputRead();
-                    // The receiver was started with CreateNoWindow, so CloseMainWindow usually has
-                    // no window to close and the HasExited check then leads to Kill.
-                    process.CloseMainWindow();
+                // Async reading is cancelled first so no more output events arrive while the
+                // process is being shut down.
+                process.CancelOutputRead();
+                // The receiver was started with CreateNoWindow, so CloseMainWindow usually has
+                // no window to close and the HasExited check then leads to Kill.
+                process.CloseMainWindow();
 
-                    if (!process.HasExited)
-                    {
-                        process.Kill();
-                        LogMessage($"Tiến trình đã buộc dừng (Kill).");
-                    }
+                if (!process.HasExited)
+                {
+                    process.Kill();
+                    LogMessage($"Tiến trình đã buộc dừng (Kill).");
                 }
             }
             catch (Exception ex)

@@ -360,7 +360,7 @@ namespace Render.Tests
                 }
                 using (Ui.Answer(main, Ui.Reply(DialogResult.No)))
                 {
-                    Ui.Click(main, "btnAdvanceExit_ClickAsync");
+                    Ui.Click(main, "btnAdvanceExit_Click");
                 }
                 Assert.True(main.Visible);
                 Assert.Equal("DejaVu Sans", Ui.Get<Label>(main, "lbAdvanceFontTitle").Font.Name);

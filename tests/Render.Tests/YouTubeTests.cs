@@ -207,7 +207,7 @@ namespace Render.Tests
             Assert.Equal(0, Queue.Count);
 
             var service = new YouTubeService(new BaseClientService.Initializer { ApiKey = "k1" });
-            var titles = (Task<List<string>>)Ui.Call(main, "GetFourRecentLongVideoTitles", "UCnosuch", service, 4, 60);
+            var titles = (Task<List<string>>)Ui.Call(main, "GetRecentLongVideoTitles", "UCnosuch", service, 4, 60);
             Assert.Empty(titles.Result);
 
             var bad = new YouTubeService(new BaseClientService.Initializer { ApiKey = "wrong" });
